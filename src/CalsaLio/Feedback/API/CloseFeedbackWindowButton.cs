@@ -1,0 +1,7 @@
+using CalsaLio.Strange;
+using CalsaLio.Windows;
+
+namespace CalsaLio.Feedback.API
+{
+    public class CloseFeedbackWindowButton : CloseWindowButton{}
+}

@@ -1,0 +1,7 @@
+using CalsaLio.Windows;
+
+namespace CalsaLio.Feedback.API
+{
+    public class FeedbackWindow : Window
+    {}
+}

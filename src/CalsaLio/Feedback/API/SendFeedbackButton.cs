@@ -1,0 +1,6 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Feedback.API
+{
+    public class SendFeedbackButton : HButton {}
+}

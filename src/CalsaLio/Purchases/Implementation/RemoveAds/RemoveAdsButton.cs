@@ -1,0 +1,9 @@
+using CalsaLio.Strange;
+using UnityEngine.UI;
+
+namespace CalsaLio.Purchases.Implementation.RemoveAds
+{
+    public class RemoveAdsButton : HButton
+    {
+    }
+}

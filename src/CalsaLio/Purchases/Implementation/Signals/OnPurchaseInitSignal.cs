@@ -1,0 +1,8 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Purchases.Implementation.Signals
+{
+    public class OnPurchaseInitSignal : HSignal<ProductInfo>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace CalsaLio.Quit
+{
+    using Strange;
+
+    public class CloseApplicationButton : HButton
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalsaLio.Utils.Extensions
+{
+  public static class TypeExtensions
+  {
+  }
+}

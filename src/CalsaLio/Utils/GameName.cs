@@ -1,0 +1,28 @@
+using System.Linq;
+using UnityEngine;
+using CalsaLio.Utils.Extensions;
+
+namespace CalsaLio.Utils
+{
+  public static class GameName
+  {
+    private static string cachedGameName = string.Empty;
+    private const string UNKNOWN_GAME_NAME = "Unknown";
+
+    public static string FromBundleID
+    {
+      get
+      {
+        if (cachedGameName.IsNullOrEmpty())
+          cachedGameName = BundleIdToGameName(Application.identifier);
+        return cachedGameName;
+      }
+    }
+
+    public static string BundleIdToGameName(string bundleId)
+    {
+      var str = bundleId.Split('.').Last();
+      return !string.IsNullOrEmpty(str) ? str : UNKNOWN_GAME_NAME;
+    }
+  }
+}

@@ -1,0 +1,16 @@
+namespace UnityEngine.UI.Extensions
+{
+    /// <summary>
+    /// Internal, so only code in this assembly can implement or use it.
+    /// </summary>
+    internal interface IScrollSnap
+    {
+        void ChangePage(int page);
+
+        void SetLerp(bool value);
+
+        int CurrentPage();
+
+        void StartScreenChange();
+    }
+}
