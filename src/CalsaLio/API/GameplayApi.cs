@@ -1,0 +1,38 @@
+using CalsaLio.Core.Signals;
+using CalsaLio.Save;
+using CalsaLio.Score;
+using strange.extensions.context.impl;
+using UnityEngine;
+
+namespace CalsaLio.API
+{
+    public class GameplayApi
+    {
+        public void StartGame()
+        {
+            HApi.Get<GameStartSignal>().Dispatch();
+        }
+
+        public void LoseGame(string reason)
+        {
+            Debug.Log("[Gameplay] Game lost" + (string.IsNullOrEmpty(reason) ? "." : ": " + reason));
+            HApi.Get<IScoreModel>().TryUpdateBestScore();
+            HApi.Get<GameEndSignal>().Dispatch();
+        }
+
+        public void SetCurrentScore(int score)
+        {
+            HApi.Get<IScoreModel>().CurrentScore = score;
+        }
+
+        public T GetCustomSave<T>() where T : new() => HApi.Get<ICustomSaveModel>().GetCustom<T>();
+
+        public void SetCustomSave<T>(T data) => HApi.Get<ICustomSaveModel>().SetCustom(data);
+
+        /// <summary>Plays the clip once on the AudioSource of the SolriFen object.</summary>
+        public void PlaySfx(AudioClip clip)
+        {
+            ((SolriFenContext)Context.firstContext).Root.SfxSource.PlayOneShot(clip);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalsaLio.Ads.API.Models
+{
+    public interface IAdsEnabledModel
+    {
+        bool AreAdsEnabled { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Analytics.Mediators
+{
+    /// <summary>Logs one event for a click on the button it sits beside.</summary>
+    public abstract class ClickAnalyticsMediatorBase : HButtonMediator<HButton>
+    {
+        [Inject] protected IAnalyticsService analytics;
+        [Inject] protected AnalyticsEventFactory factory;
+
+        protected void LogEvent(string eventName, string place, string detail = "")
+        {
+            analytics.LogEvent(factory.CreateEvent(eventName).ST1(place).ST2(detail));
+        }
+    }
+}

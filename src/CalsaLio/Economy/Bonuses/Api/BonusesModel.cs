@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CalsaLio.API;
+using CalsaLio.Config;
+using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
+
+namespace CalsaLio.Economy.Bonuses.Api
+{
+    /// <summary>
+    /// Bonus items from BonusesConfig; each can be claimed its secondsToClaim after the first launch,
+    /// whose time is saved the first time the model is asked.
+    /// </summary>
+    public class BonusesModel : IBonusesModel
+    {
+        private const string FirstLaunchKey = "bonuses_first_launch";
+
+        [Inject] private IConfigService configService;
+
+        private BonusesConfig config;
+        private long firstLaunch = -1;
+
+        private List<ItemBonusData> Items
+        {
+            get
+            {
+                if (config == null)
+                {
+                    config = configService.GetConfig<BonusesConfig>();
+                }
+
+                return config != null ? config.Items : new List<ItemBonusData>();
+            }
+        }
+
+        public bool IsItemInBonuses(CustomizationID id)
+        {
+            return Items.Any(p => p.customizationID.Equals(id));
+        }
+
+        public int SecondsToNextBonus
+        {
+            get
+            {
+                var elapsed = SecondsSinceFirstLaunch();
+                var waits = Items.Select(p => p.secondsToClaim - elapsed).Where(s => s > 0).ToList();
+                return waits.Count > 0 ? (int)waits.Min() : -1;
+            }
+        }
+
+        private long SecondsSinceFirstLaunch()
+        {
+            var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            if (firstLaunch < 0 && !long.TryParse(UnityEngine.PlayerPrefs.GetString(FirstLaunchKey), out firstLaunch))
+            {
+                firstLaunch = now;
+                UnityEngine.PlayerPrefs.SetString(FirstLaunchKey, now.ToString());
+            }
+
+            return now - firstLaunch;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalsaLio.Economy.Bonuses.Api
+{
+    public interface IBonusItemModel
+    {
+    }
+}

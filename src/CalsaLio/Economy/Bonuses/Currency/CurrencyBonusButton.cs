@@ -1,0 +1,8 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Economy.Bonuses.Currency
+{
+    public class CurrencyBonusButton : HButton
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using CalsaLio.Windows;
+
+namespace CalsaLio.Economy.Customization
+{
+    public class CustomizationWindow : Window
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalsaLio.GameplayUI.Rater.API
+{
+    public interface IRaterModel
+    {
+        bool IsRated { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.GameplayUI.Rater.API
+{
+    public class RaterButton : HButton
+    {
+    }
+}

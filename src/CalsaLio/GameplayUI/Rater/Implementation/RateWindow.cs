@@ -1,0 +1,8 @@
+using CalsaLio.Windows;
+
+namespace CalsaLio.GameplayUI.Rater.Implementation
+{
+    public class RateWindow : Window
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalsaLio.LetterCollection.API
+{
+    public interface ILetterData
+    {
+    }
+}

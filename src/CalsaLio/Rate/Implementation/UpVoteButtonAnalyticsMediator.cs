@@ -1,0 +1,10 @@
+namespace CalsaLio.Rate.Implementation
+{
+    public class UpVoteButtonAnalyticsMediator : RateWindowButtonAnalyticsMediatorBase
+    {
+        protected override void OnClick()
+        {
+            LogEvent("thumbsup");
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Score
+{
+    public class OnCurrentScoreChangeSignal : HSignal<int>
+    {
+    }
+
+    public class OnBestScoreChangeSignal : HSignal<int>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace CalsaLio.Statistics.Implementation
+{
+    public class AdsDeathsAndLevelsStatistics
+    {
+    }
+
+    public class AdsTimeStatistics
+    {
+    }
+}

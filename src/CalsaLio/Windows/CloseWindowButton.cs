@@ -1,0 +1,8 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Windows
+{
+    public class CloseWindowButton : HButton
+    {
+    }
+}

@@ -1,0 +1,23 @@
+// Stand-in for the rewarded-video ad network SDK: an ad is always ready and completes at once with the reward.
+using System;
+using UnityEngine;
+
+namespace AdNetwork
+{
+    public static class RewardedAds
+    {
+        public static int ShownCount;
+
+        public static bool IsReady()
+        {
+            return true;
+        }
+
+        public static void Show(Action<bool> onComplete)
+        {
+            ShownCount++;
+            Debug.Log("[AdNetwork] Rewarded ad shown");
+            onComplete?.Invoke(true);
+        }
+    }
+}

@@ -1,0 +1,119 @@
+// Stand-in for Unity's UnityEngine.Networking web requests: SendWebRequest does a real GET on a background task
+// (HttpClient for http/https, a file read for file: URLs); the returned operation is done when it has finished.
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    public class UnityWebRequest
+    {
+        private static readonly HttpClient Client = new HttpClient();
+
+        public UnityWebRequest(string url)
+        {
+            this.url = url;
+        }
+
+        public string url { get; set; }
+
+        public DownloadHandler downloadHandler { get; set; }
+
+        public long responseCode { get; private set; }
+
+        public string error { get; private set; }
+
+        public bool isNetworkError { get; private set; }
+
+        public bool isHttpError => responseCode >= 400;
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            var operation = new UnityWebRequestAsyncOperation(this);
+            Task.Run(() =>
+            {
+                try
+                {
+                    var uri = new Uri(url);
+                    byte[] data;
+                    if (uri.IsFile)
+                        data = File.ReadAllBytes(uri.LocalPath);
+                    else
+                    {
+                        using (var response = Client.GetAsync(uri).GetAwaiter().GetResult())
+                        {
+                            responseCode = (long)response.StatusCode;
+                            data = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+                            if (isHttpError)
+                                error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+                        }
+                    }
+                    if (downloadHandler != null)
+                        downloadHandler.bytes = data;
+                }
+                catch (Exception e)
+                {
+                    isNetworkError = true;
+                    error = e.Message;
+                }
+                operation.Finish();
+            });
+            return operation;
+        }
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+        private volatile bool finished;
+
+        internal UnityWebRequestAsyncOperation(UnityWebRequest request)
+        {
+            webRequest = request;
+        }
+
+        public UnityWebRequest webRequest { get; }
+
+        public override bool isDone => finished;
+
+        internal void Finish() => finished = true;
+    }
+
+    public static class UnityWebRequestTexture
+    {
+        public static UnityWebRequest GetTexture(string uri)
+        {
+            return new UnityWebRequest(uri) { downloadHandler = new DownloadHandlerTexture() };
+        }
+    }
+
+    public class DownloadHandler
+    {
+        // Set from the request's background task before the operation is done.
+        internal volatile byte[] bytes;
+
+        public byte[] data => bytes;
+
+        public string text => bytes == null ? null : Encoding.UTF8.GetString(bytes);
+    }
+
+    public class DownloadHandlerTexture : DownloadHandler
+    {
+        private Texture2D loaded;
+
+        // Made on first read, on the caller's (main) thread.
+        public Texture2D texture
+        {
+            get
+            {
+                if (loaded == null && bytes != null)
+                {
+                    loaded = new Texture2D(2, 2);
+                    loaded.LoadImage(bytes);
+                }
+                return loaded;
+            }
+        }
+    }
+}

@@ -1,0 +1,78 @@
+// Stand-in for Unity's UnityEngine.Object: name, destroyed-as-null equality, Instantiate, Destroy, Find.
+using System;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum HideFlags
+    {
+        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
+        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
+    }
+
+    public class Object
+    {
+        private string nameValue = "";
+        internal bool destroyed;
+
+        public string name
+        {
+            get => this is Component c && (object)c.gameObject != null ? c.gameObject.name : nameValue;
+            set
+            {
+                if (this is Component c && (object)c.gameObject != null) c.gameObject.name = value;
+                else nameValue = value;
+            }
+        }
+
+        public HideFlags hideFlags { get; set; }
+
+        private static bool IsNull(Object o) => (object)o == null || o.destroyed;
+
+        private static bool Same(Object a, Object b)
+        {
+            if ((object)a == null || (object)b == null) return IsNull(a) && IsNull(b);
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator ==(Object a, Object b) => Same(a, b);
+        public static bool operator !=(Object a, Object b) => !Same(a, b);
+        public static implicit operator bool(Object o) => !IsNull(o);
+
+        public override bool Equals(object other) => other == null ? destroyed : other is Object o && Same(this, o);
+        public override int GetHashCode() => base.GetHashCode();
+        public override string ToString() => destroyed ? "null" : $"{name} ({GetType().FullName})";
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
+
+        public static Object Instantiate(Object original, Transform parent)
+        {
+            if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            return Cloner.Clone(original, parent);
+        }
+
+        // Deferred to the end of the frame inside PlayerLoop.RunFrame, immediate outside it.
+        public static void Destroy(Object obj)
+        {
+            if (IsNull(obj)) return;
+            if (PlayerLoop.InFrame) PlayerLoop.DeferDestroy(obj);
+            else obj.DestroyNow();
+        }
+
+        internal virtual void DestroyNow() => destroyed = true;
+
+        public static void DontDestroyOnLoad(Object target) { }
+
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+
+        public static T[] FindObjectsOfType<T>() where T : Object =>
+            GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+
+        public static ScriptableObject CreateInstance(Type type) => (ScriptableObject)Activator.CreateInstance(type, true);
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for StrangeIoC: a declaration for the vendored api's references (src/strange/**/api).
+
+namespace strange.extensions.injector.api
+{
+    public interface IInjectionBinding
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for StrangeIoC: a declaration for the vendored api's references (src/strange/**/api).
+
+namespace strange.framework.api
+{
+    public interface IBinder
+    {
+        IBinding GetBinding<T>();
+    }
+}
