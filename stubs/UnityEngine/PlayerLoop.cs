@@ -86,6 +86,9 @@ namespace UnityEngine
         public static void Click(GameObject target)
         {
             if (target == null) return;
+            // The raycast passes through a Graphic that is off or no raycast target.
+            var graphic = target.GetComponent<UnityEngine.UI.Graphic>();
+            if (graphic != null && (!graphic.enabled || !graphic.raycastTarget)) return;
             foreach (var c in target.components.ToArray())
             {
                 if (!target.activeInHierarchy) return;

@@ -47,7 +47,7 @@ namespace VeldaVik.View.Progress
 
         private void Update()
         {
-            view.SetProgress(scoreController.Distance % 360);
+            view.SetProgress(scoreController.Distance % 360 / 360f);
             view.SetLapsCount(Mathf.FloorToInt(scoreController.Distance / 360f));
         }
     }

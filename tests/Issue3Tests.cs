@@ -1,0 +1,403 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using CalsaLio.AsyncLoader;
+using CalsaLio.Config;
+using CalsaLio.Firebase;
+using CalsaLio.Quit;
+using CalsaLio.Utils;
+using CalsaLio.Utils.PlayerPrefs;
+using CalsaLio.Windows;
+using CalsaLio.Windows.Factory;
+using CalsaLio.Windows.Windows;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class Issue3WindowTests : EngineTest
+    {
+        private static IWindowModel Model => Get<IWindowModel>();
+        private static Image Backdrop => Find("WindowFade").GetComponent<Image>();
+
+        private static T Open<T>() where T : Window
+        {
+            var window = Get<WindowFactory>().CreateWindow<T>();
+            window.Show();
+            return window;
+        }
+
+        [Theory]
+        [InlineData(WindowFadeMode.Fade, true, true, 0.5f)]
+        [InlineData(WindowFadeMode.Full, true, false, 1f)]
+        [InlineData(WindowFadeMode.None, false, true, 0f)]
+        public void ShownWindowIsOnTopAndSetsTheBackdrop(WindowFadeMode fadeMode, bool blockInput, bool hideOnFadeClick, float alpha)
+        {
+            StartScene();
+            var window = Get<WindowFactory>().CreateWindow<InfoWindow>();
+            window.InitWindow("Title", "Message");
+            window.fadeMode = fadeMode;
+            window.blockInput = blockInput;
+            window.hideOnFadeClick = hideOnFadeClick;
+            window.Show();
+            Frames(0.3f);
+
+            Assert.Same(window, Model.GetTop());
+            Assert.Equal(new[] { "Title", "Message", "Ok" },
+                new[] { "Title", "Message", "InfoCloseButton/ButtonText" }.Select(n => window.transform.Find(n).GetComponent<Text>().text));
+            Assert.True(Backdrop.enabled);
+            Assert.Equal(alpha, Backdrop.color.a, 3);
+            Assert.Equal(blockInput, Backdrop.raycastTarget);
+
+            // A backdrop not blocking input lets the click through.
+            Click("WindowFade");
+            Assert.Equal(blockInput && hideOnFadeClick, Model.GetTop() == null);
+        }
+
+        [Fact]
+        public void HideOfATypeAndHideTopWindowPopTheStackUnderTheBackdrop()
+        {
+            StartScene();
+            var first = Open<InfoWindow>();
+            var quit = Open<QuitWindow>();
+            var second = Open<InfoWindow>();
+            Assert.Equal(second.transform.GetSiblingIndex() - 1, Backdrop.transform.GetSiblingIndex());
+
+            Model.Hide<InfoWindow>();
+            Frames(Frame);
+            Assert.Same(quit, Model.GetTop());
+            Assert.True(first == null && second == null);
+            Assert.Equal(quit.transform.GetSiblingIndex() - 1, Backdrop.transform.GetSiblingIndex());
+
+            Model.HideTopWindow();
+            Frames(Frame);
+            Assert.Null(Model.GetTop());
+            Assert.True(quit == null);
+        }
+
+        [Fact]
+        public void HideKeepingTheWindowStopsItsInputUntilShownAgain()
+        {
+            StartScene();
+            var window = Open<InfoWindow>();
+            Model.Hide(window, false);
+            Frames(Frame);
+            Assert.Null(Model.GetTop());
+            Assert.True(window != null && window.gameObject.activeSelf);
+            Assert.False(window.CanvasGroup.interactable || window.CanvasGroup.blocksRaycasts);
+
+            window.Show();
+            Assert.Same(window, Model.GetTop());
+            Assert.True(window.CanvasGroup.interactable && window.CanvasGroup.blocksRaycasts);
+        }
+
+        [Fact]
+        public void HideAllEmptiesTheStackAndTurnsTheBackdropOffAfterItsFade()
+        {
+            StartScene();
+            var info = Open<InfoWindow>();
+            var quit = Open<QuitWindow>();
+            Frames(0.3f);
+            Model.Hide();
+            Frames(0.05f);
+            Assert.Null(Model.GetTop());
+            Assert.True(info == null && quit == null);
+            Assert.True(Backdrop.enabled);
+            Assert.False(Backdrop.raycastTarget);
+
+            Frames(0.2f);
+            Assert.False(Backdrop.enabled);
+            Assert.Equal(0f, Backdrop.color.a);
+        }
+
+        [Fact]
+        public void DelayedShowWaitsHiddenAndSkipsAWindowDestroyedMeanwhile()
+        {
+            StartScene();
+            var factory = Get<WindowFactory>();
+            var late = factory.CreateWindow<InfoWindow>();
+            var gone = factory.CreateWindow<QuitWindow>();
+            Model.Show(late, 1f);
+            Model.Show(gone, 0.5f);
+            UnityEngine.Object.Destroy(gone.gameObject);
+            Frames(0.9f);
+            Assert.False(late.gameObject.activeSelf);
+            Assert.Null(Model.GetTop());
+
+            Frames(0.2f);
+            Assert.Same(late, Model.GetTop());
+            Assert.True(late.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void CloseWindowButtonHidesItsWindowWithTheClickSound()
+        {
+            StartScene();
+            var window = Open<InfoWindow>();
+            Click("InfoCloseButton");
+            Assert.Null(Model.GetTop());
+            Assert.True(window == null);
+            Assert.Contains("[Audio] PlayOneShot ButtonClick", Log);
+        }
+    }
+
+    public class Issue3ConfigTests : EngineTest
+    {
+        private class ConfigWithoutJson : AbstractConfig
+        {
+        }
+
+        [Fact]
+        public void GetConfigFillsAConfigFromItsJsonOnceAndGivesNullForAnUnknownOne()
+        {
+            StartScene();
+            var service = Get<IConfigService>();
+            var config = service.GetConfig<FirebaseConfig>();
+            Assert.Equal("https://veldavik-production.firebaseio.example", config.production.databaseURL);
+            Assert.Equal("production-api-key-placeholder", config.production.apiKey);
+            Assert.Equal("veldavik-sandbox", config.sandbox.projectID);
+            Assert.Same(config, service.GetConfig<FirebaseConfig>());
+
+            Assert.Null(service.GetConfig<ConfigWithoutJson>());
+            Assert.Contains("No config ConfigWithoutJson in Resources", Log);
+        }
+    }
+
+    public class Issue3PlayerPrefsTests : EngineTest
+    {
+        [Serializable]
+        public class Profile
+        {
+            public string name;
+            public int level;
+        }
+
+        [Fact]
+        public void PrefsKeepTheirValuesAcrossARestartAndGiveDefaultsWhenUnset()
+        {
+            Assert.Equal(7, new IntPP("count", 7).Value);
+            Assert.True(new BoolPP("sound", true).Value);
+            Assert.Null(new StringArrayPP("seen", ',').Value);
+            Assert.Null(new CustomPP<Profile>("profile").Value);
+
+            new IntPP("count", 7).Value = 3;
+            new BoolPP("sound", true).Value = false;
+            var seen = new StringArrayPP("seen", ',');
+            seen.AddUnique("a");
+            seen.AddUnique("b");
+            seen.AddUnique("a");
+            new CustomPP<Profile>("profile").Value = new Profile { name = "Ann", level = 4 };
+            UnityEngine.PlayerPrefs.SetString("broken", "x");
+            PlayerLoop.Reset();
+
+            Assert.Equal(3, new IntPP("count", 7).Value);
+            Assert.False(new BoolPP("sound", true).Value);
+            Assert.Equal(new[] { "a", "b" }, new StringArrayPP("seen", ',').Value);
+            var profile = new CustomPP<Profile>("profile").Value;
+            Assert.Equal(("Ann", 4), (profile.name, profile.level));
+            Assert.Equal(5, new IntPP("broken", 5).Value);
+        }
+    }
+
+    public class Issue3ImageCacheTests : EngineTest
+    {
+        // A PNG signature and IHDR chunk: 3 x 2 pixels.
+        private static readonly byte[] Png =
+            { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 3, 0, 0, 0, 2, 8, 6, 0, 0, 0 };
+
+        private static string NewUrl(bool write)
+        {
+            var path = Path.Combine(Path.GetTempPath(), "calsalio-tests", Guid.NewGuid().ToString("N") + ".png");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            if (write)
+                File.WriteAllBytes(path, Png);
+            return new Uri(path).AbsoluteUri;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            for (var i = 0; i < 1000 && !done(); i++)
+            {
+                Thread.Sleep(2);
+                PlayerLoop.RunFrame(Frame);
+            }
+        }
+
+        // A new process: ImageCache's per-url memory and PlayerPrefs' cache are gone.
+        private static void Restart()
+        {
+            var caches = typeof(ImageCache).GetField("imageCaches", BindingFlags.NonPublic | BindingFlags.Static);
+            ((IDictionary)caches.GetValue(null)).Clear();
+            PlayerLoop.Reset();
+        }
+
+        [Fact]
+        public void LoadDownloadsAndSavesTheImageThenReadsTheCacheAndForgetsALostFile()
+        {
+            var url = NewUrl(true);
+            Sprite downloaded = null, cached = null;
+            ImageCache.Load(url, sprite => downloaded = sprite);
+            WaitFor(() => downloaded != null);
+            Assert.Equal((3, 2), (downloaded.texture.width, downloaded.texture.height));
+
+            File.Delete(new Uri(url).LocalPath);
+            Restart();
+            ImageCache.Load(url, sprite => cached = sprite);
+            Assert.Equal((3, 2), (cached.texture.width, cached.texture.height));
+            Assert.Contains("Loading texture from path", Log);
+
+            File.Delete(UnityEngine.PlayerPrefs.GetString(url));
+            Restart();
+            var failed = false;
+            ImageCache.Load(url, null, () => failed = true);
+            Assert.True(failed);
+            Assert.False(UnityEngine.PlayerPrefs.HasKey(url));
+        }
+
+        [Fact]
+        public void LoadOfAMissingImageCallsOnError()
+        {
+            var failed = false;
+            ImageCache.Load(NewUrl(false), null, () => failed = true);
+            WaitFor(() => failed);
+            Assert.True(failed);
+        }
+    }
+
+    public class Issue3UtilsTests : EngineTest
+    {
+        [Theory]
+        [InlineData("com.calsalio.bouncer", "bouncer")]
+        [InlineData("com.calsalio.", "Unknown")]
+        public void GameNameComesFromTheBundleIdOnce(string identifier, string gameName)
+        {
+            Environment.SetEnvironmentVariable("UNITY_IDENTIFIER", identifier);
+            Assert.Equal(gameName, GameName.FromBundleID);
+            Environment.SetEnvironmentVariable("UNITY_IDENTIFIER", "com.calsalio.other");
+            Assert.Equal(gameName, GameName.FromBundleID);
+        }
+
+        [Fact]
+        public void PauseManagerRaisesPauseAndFocusFromTheApplicationMessages()
+        {
+            var events = "";
+            UnityAction<bool> onPause = paused => events += "pause " + paused + ";";
+            PauseManager.OnPause += onPause;
+            PauseManager.OnFocus += focused => events += "focus " + focused;
+            PlayerLoop.SendApplicationPause(true);
+            PlayerLoop.SendApplicationFocus(false);
+            PauseManager.OnPause -= onPause;
+            PlayerLoop.SendApplicationPause(false);
+            Assert.Equal("pause True;focus False", events);
+        }
+
+        [Fact]
+        public void HSingletonMakesOneInstanceAndReportsExtraOnes()
+        {
+            var made = PauseManager.Instance;
+            Assert.Same(made, PauseManager.Instance);
+
+            PlayerLoop.Reset();
+            var first = new GameObject("First").AddComponent<PauseManager>();
+            new GameObject("Second").AddComponent<PauseManager>();
+            Assert.Same(first, PauseManager.Instance);
+            Assert.Contains("Error: More than 1 instance of singleton class!", Log);
+        }
+    }
+
+    public class Issue3FirebaseTests : EngineTest
+    {
+        [Fact]
+        public void StartCreatesTheNamedAppWithProductionOptionsOnceAndResetLetsItBeTakenAgain()
+        {
+            StartScene();
+            var app = HFirebaseApp.Instance;
+            Assert.Equal("huuugeblast", app.Name);
+            Assert.Equal(("veldavik-production", "production-api-key-placeholder", "veldavik-production.firebaseio.example"),
+                (app.Options.ProjectId, app.Options.ApiKey, app.Options.DatabaseUrl.Host));
+            Assert.Same(app, HFirebaseAuth.Instance.App);
+            Assert.Same(app, HFirebaseDatabase.Instance.App);
+
+            HFirebaseApp.Create(Get<IConfigService>().GetConfig<FirebaseConfig>());
+            Assert.Contains("Error: [HFirebaseApp] FirebaseApp already exists.", Log);
+            Assert.Same(app, HFirebaseApp.Instance);
+
+            HFirebaseApp.Reset();
+            Assert.Null(HFirebaseApp.Instance);
+            Assert.Contains("It needs to be created first", Log);
+            HFirebaseApp.Create(Get<IConfigService>().GetConfig<FirebaseConfig>());
+            Assert.Same(app, HFirebaseApp.Instance);
+        }
+    }
+
+    public class Issue3AsyncLoaderTests : EngineTest
+    {
+        [Fact]
+        public void LoaderHidesAfterTheDefaultTimeout()
+        {
+            StartScene();
+            var loader = Get<IAsyncLoaderModel>();
+            loader.TryShow(false);
+            Assert.True(loader.IsShown);
+            Assert.False(loader.BlocksInput);
+            Frames(4.9f);
+            Assert.True(loader.IsShown);
+            Frames(0.2f);
+            Assert.False(loader.IsShown);
+        }
+
+        [Fact]
+        public void EarlierShowsTimeoutLeavesALaterShowUntilTryHide()
+        {
+            StartScene();
+            var loader = Get<IAsyncLoaderModel>();
+            loader.TryShow(1f);
+            Frames(0.5f);
+            loader.TryShow(1f);
+            Frames(0.7f);
+            Assert.True(loader.IsShown && loader.BlocksInput);
+            loader.TryHide();
+            Assert.False(loader.IsShown || loader.BlocksInput);
+        }
+    }
+
+    public class Issue3ProgramTests : EngineTest
+    {
+        // The program opens no InfoWindow itself: this shows one through its WindowFactory at the first read.
+        private sealed class InputAfterAnInfoWindow : StringReader
+        {
+            public InfoWindow Window;
+
+            public InputAfterAnInfoWindow(string input) : base(input)
+            {
+            }
+
+            public override string ReadLine()
+            {
+                if (Window is null)
+                {
+                    Window = Get<WindowFactory>().CreateWindow<InfoWindow>();
+                    Window.Show();
+                }
+                return base.ReadLine();
+            }
+        }
+
+        [Fact]
+        public void ProgramClosesAnInfoWindowByAClick()
+        {
+            var input = new InputAfterAnInfoWindow("click InfoCloseButton\nwait 0.2\n");
+            Console.SetIn(input);
+            Example.Program.Main();
+            Assert.Contains("[Host] Click InfoCloseButton", Log);
+            Assert.Contains("[Audio] PlayOneShot ButtonClick", Log);
+            Assert.Null(Get<IWindowModel>().GetTop());
+            Assert.True(input.Window == null);
+        }
+    }
+}
