@@ -206,7 +206,7 @@ namespace Tests
 
     public class Issue3ImageCacheTests : EngineTest
     {
-        // A PNG signature and IHDR chunk: 3 x 2 pixels.
+        // PNG signature and IHDR chunk: 3 x 2 pixels.
         private static readonly byte[] Png =
             { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 3, 0, 0, 0, 2, 8, 6, 0, 0, 0 };
 
@@ -237,7 +237,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LoadDownloadsAndSavesTheImageThenReadsTheCacheAndForgetsALostFile()
+        public void LoadDownloadsAndSavesThenReadsTheCacheAndForgetsALostFile()
         {
             var url = NewUrl(true);
             Sprite downloaded = null, cached = null;
@@ -368,7 +368,7 @@ namespace Tests
 
     public class Issue3ProgramTests : EngineTest
     {
-        // The program opens no InfoWindow itself: this shows one through its WindowFactory at the first read.
+        // The program opens no InfoWindow itself: this opens one through its WindowFactory at the first read.
         private sealed class InputAfterAnInfoWindow : StringReader
         {
             public InfoWindow Window;

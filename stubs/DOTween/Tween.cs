@@ -5,6 +5,26 @@ using System.Collections.Generic;
 
 namespace DG.Tweening
 {
+    // Like DOTween's, these are extension methods: on a null tween they do nothing.
+    public static class TweenExtensions
+    {
+        public static T Play<T>(this T tween) where T : Tween
+        {
+            tween?.SetPlaying(true);
+            return tween;
+        }
+
+        public static T Pause<T>(this T tween) where T : Tween
+        {
+            tween?.SetPlaying(false);
+            return tween;
+        }
+
+        public static void Kill(this Tween tween, bool complete = false) => tween?.KillTween(complete);
+
+        public static void Complete(this Tween tween) => tween?.CompleteTween();
+    }
+
     public abstract class Tween
     {
         internal object target;
@@ -17,22 +37,16 @@ namespace DG.Tweening
         public float Duration(bool includeLoops = true) =>
             !includeLoops ? length : loops < 0 ? float.PositiveInfinity : length * loops;
 
-        public void Play()
+        internal void SetPlaying(bool value)
         {
             if (!nested)
-                playing = true;
+                playing = value;
         }
 
-        public void Pause()
-        {
-            if (!nested)
-                playing = false;
-        }
-
-        public void Kill(bool complete = false)
+        internal void KillTween(bool complete)
         {
             if (complete)
-                Complete();
+                CompleteTween();
             if (killed || nested)
                 return;
             killed = true;
@@ -40,11 +54,11 @@ namespace DG.Tweening
         }
 
         // Infinite loops have no end: like DOTween, Complete leaves them running.
-        public void Complete()
+        internal void CompleteTween()
         {
             if (killed || nested || loops < 0)
                 return;
-            Kill();
+            KillTween(false);
             Goto(Duration());
         }
 
@@ -52,7 +66,7 @@ namespace DG.Tweening
         {
             elapsed += deltaTime;
             if (elapsed >= delay && Goto(elapsed - delay))
-                Kill();
+                KillTween(false);
         }
 
         // Moves to a position (seconds after the delay); true once the end is reached.

@@ -1,0 +1,242 @@
+using System;
+using System.IO;
+using System.Linq;
+using AdNetwork;
+using CalsaLio.Ads.API.Models;
+using CalsaLio.API;
+using CalsaLio.AsyncLoader;
+using CalsaLio.Core.Signals;
+using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
+using CalsaLio.Economy.Customization;
+using CalsaLio.Economy.LockedItems.Api;
+using CalsaLio.Economy.LockedItems.Configs;
+using CalsaLio.GameplayUI.BottomMenu;
+using CalsaLio.GameplayUI.Continue;
+using CalsaLio.GameplayUI.Leaderboards;
+using CalsaLio.GameplayUI.Rater.API;
+using CalsaLio.GameplayUI.RedirectLinks;
+using CalsaLio.LetterCollection.Implementation.View.Buttons;
+using CalsaLio.Purchases.Implementation.Signals;
+using CalsaLio.Quit;
+using CalsaLio.Settings;
+using CalsaLio.Windows;
+using Example;
+using strange.extensions.context.impl;
+using strange.extensions.signal.impl;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class Issue5BottomBarTests : EngineTest
+    {
+        private static readonly string[] Bar =
+            { "Settings", "Customization", "RemoveAdsBottom", "Quit", "Pause", "Resume", "Restart", "Continue", "SkipContinue", "Replay" };
+
+        private static string Shown() => string.Join(" ", Bar.Where(name => Find(name + "Button") != null));
+
+        private static Signal SignalOf(Type type) => (Signal)Context.firstContext.injectionBinder.GetInstance(type);
+
+        /// <summary>Lets the start state show, then dispatches the signal of the wanted state (none: start).</summary>
+        private static void ShowState(Type signal)
+        {
+            Frames(1);
+            if (signal == null)
+                return;
+            SignalOf(signal).Dispatch();
+            Frames(1);
+        }
+
+        [Fact]
+        public void EachStateSignalShowsItsButtonsAndAnInactiveButtonStaysHidden()
+        {
+            StartScene();
+            Frames(1);
+            const string start = "Settings Customization RemoveAdsBottom Quit";
+            Assert.Equal(start, Shown());
+            var steps = new (Action dispatch, string shown)[]
+            {
+                (Get<GameStartSignal>().Dispatch, "Pause"),
+                (Get<GamePauseSignal>().Dispatch, "Resume Restart"),
+                (Get<GameResumeSignal>().Dispatch, "Pause"),
+                (Get<OnContinueStartSignal>().Dispatch, "Continue SkipContinue"),
+                (Get<GameContinueSignal>().Dispatch, "Pause"),
+                (Get<GameEndSignal>().Dispatch, "Settings Customization RemoveAdsBottom Replay"),
+                (Get<GameRestartSignal>().Dispatch, start),
+            };
+            foreach (var (dispatch, shown) in steps)
+            {
+                dispatch();
+                Frames(1);
+                Assert.Equal(shown, Shown());
+            }
+
+            Get<IAdsEnabledModel>().AreAdsEnabled = false;
+            Get<GameEndSignal>().Dispatch();
+            Frames(1);
+            Assert.Equal("Settings Customization Replay", Shown());
+        }
+
+        [Theory]
+        [InlineData("Pause", typeof(GameStartSignal), typeof(GamePauseSignal))]
+        [InlineData("Resume", typeof(GamePauseSignal), typeof(GameResumeSignal))]
+        [InlineData("Restart", typeof(GamePauseSignal), typeof(GameRestartSignal))]
+        [InlineData("Replay", typeof(GameEndSignal), typeof(GameRestartSignal))]
+        [InlineData("Continue", typeof(OnContinueStartSignal), typeof(GameContinueSignal))]
+        [InlineData("SkipContinue", typeof(OnContinueStartSignal), typeof(GameEndSignal))]
+        public void BarButtonDispatchesItsSignal(string button, Type state, Type expected)
+        {
+            StartScene();
+            ShowState(state);
+            var dispatched = 0;
+            SignalOf(expected).AddListener(() => dispatched++);
+            var adsShown = RewardedAds.ShownCount;
+            Click(button + "Button");
+            Assert.Equal(1, dispatched);
+            Assert.Equal(button == "Continue" ? 1 : 0, RewardedAds.ShownCount - adsShown);
+        }
+
+        [Theory]
+        [InlineData("Quit", typeof(QuitWindow))]
+        [InlineData("Settings", typeof(SettingsWindow))]
+        [InlineData("Customization", typeof(CustomizationWindow))]
+        public void BarButtonOpensItsWindow(string button, Type window)
+        {
+            StartScene();
+            ShowState(null);
+            Click(button + "Button");
+            Assert.IsType(window, Get<IWindowModel>().GetTop());
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void RemoveAdsBottomButtonShowsTheLoaderWhileBuyingAndLeavesOnlyWhenPaid(bool paid)
+        {
+            StartScene();
+            ShowState(null);
+            StandInStore.Paid = paid;
+            var loader = Get<IAsyncLoaderModel>();
+            var shownWhileBuying = false;
+            Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = loader.IsShown);
+            Click("RemoveAdsBottomButton");
+            Assert.True(shownWhileBuying);
+            Assert.False(loader.IsShown);
+            Assert.Equal(!paid, Find("RemoveAdsBottomButton") != null);
+        }
+
+        [Theory]
+        [InlineData(typeof(RestartButton), typeof(GamePauseSignal), "restart st1=bottom_menu st2=")]
+        [InlineData(typeof(SettingsButton), null, "settings st1=bottom_menu st2=")]
+        [InlineData(typeof(CustomizationButton), null, "customization st1=bottom_menu st2=")]
+        [InlineData(typeof(ContinueButton), typeof(OnContinueStartSignal), "continue st1=bottom_menu st2=1")]
+        [InlineData(typeof(SkipContinueButton), typeof(OnContinueStartSignal), "skip_continue st1=bottom_menu st2=0")]
+        [InlineData(typeof(CurrencyBonusButton), null, "currency_bonus st1=menu st2=")]
+        [InlineData(typeof(LeaderboardButton), null, "leaderboard st1=menu st2=")]
+        [InlineData(typeof(LettersButton), null, "letters st1=menu st2=")]
+        [InlineData(typeof(RedirectLinkButton), null, "redirect_link st1=menu st2=")]
+        [InlineData(typeof(RaterButton), null, "rate st1=menu st2=1")]
+        public void EachAnalyticsMediatorLogsItsEventOnAClick(Type view, Type state, string analyticsEvent)
+        {
+            var scene = StartScene();
+            ShowState(state);
+            if (!typeof(BottomMenuButton).IsAssignableFrom(view))
+            {
+                var node = Issue5TimerTests.InactiveUnder(scene, view.Name);
+                node.AddComponent<Button>();
+                node.AddComponent(view);
+                node.SetActive(true);
+            }
+
+            Click(view.Name);
+            Assert.Contains("[Analytics] " + analyticsEvent + " ", Log);
+        }
+
+        [Fact]
+        public void SkipContinueCarriesTheContinueClicksSoFar()
+        {
+            StartScene();
+            ShowState(typeof(OnContinueStartSignal));
+            Click("ContinueButton");
+            ShowState(typeof(OnContinueStartSignal));
+            Click("SkipContinueButton");
+            Assert.Contains("[Analytics] skip_continue st1=bottom_menu st2=1 ", Log);
+        }
+
+        [Theory]
+        [InlineData("", "Resume", "Pause")]
+        [InlineData("click ResumeButton\nwait 1\n", "Pause", "Resume")]
+        public void ProgramPauseThenResumeSwapTheBarButtons(string resume, string shown, string hidden)
+        {
+            Console.SetIn(new StringReader("click PlayButton\nwait 1\nclick PauseButton\nwait 1\n" + resume));
+            Program.Main();
+            Assert.NotNull(Find(shown + "Button"));
+            Assert.Null(Find(hidden + "Button"));
+        }
+    }
+
+    public class Issue5TimerTests : EngineTest
+    {
+        internal static GameObject InactiveUnder(Scene scene, string name)
+        {
+            var node = new GameObject(name);
+            node.SetActive(false);
+            node.transform.SetParent(scene.Root.transform);
+            return node;
+        }
+
+        // BonusesConfig: Ball2 after a day, Ball3 after three days; elapsed -1 leaves the first launch unsaved.
+        [Theory]
+        [InlineData(-1, "24:00:00", "23:59:59")]
+        [InlineData(86400 - 3661, "1:01:01", "1:01:00")]
+        [InlineData(86410, "47:59:50", "47:59:49")]
+        [InlineData(259200, "", "")]
+        public void RetentionBonusTimerShowsTheTimeLeftToTheNextBonusItem(long elapsed, string left, string aSecondLater)
+        {
+            var scene = StartScene();
+            if (elapsed >= 0)
+                PlayerPrefs.SetString("bonuses_first_launch", (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - elapsed).ToString());
+            var node = InactiveUnder(scene, "RetentionBonusTimer");
+            var timer = node.AddComponent<RetentionBonusTimerView>();
+            timer.timerText = node.AddComponent<Text>();
+            node.SetActive(true);
+            Frames(Frame);
+            Assert.Contains(timer.timerText.text, new[] { left, aSecondLater });
+            Assert.True(PlayerPrefs.HasKey("bonuses_first_launch"));
+        }
+    }
+
+    public class Issue5LockedItemsTests : EngineTest
+    {
+        private static CustomizationID Ball(int number) => new CustomizationID { categoryID = "Balls", itemID = "Ball" + number };
+
+        [Fact]
+        public void ItemsInBonusesOrTheConfigAreLockedAndTheUnlockSignalUnlocksOne()
+        {
+            StartScene();
+            var model = Get<ILockedItemsModel>();
+            Assert.Equal(new[] { false, true, true, true }, new[] { 1, 2, 3, 4 }.Select(n => model.IsItemLocked(Ball(n))));
+            Get<OnCustomizationUnlockedSignal>().Dispatch(Ball(4));
+            Assert.False(model.IsItemLocked(Ball(4)));
+            Assert.Contains("customization id: Ball4", Log);
+        }
+
+        [Fact]
+        public void ConfigUpdateLockedAddsOnceAndRemoves()
+        {
+            var config = Resources.Load<LockedItemsConfig>("LockedItemsConfig");
+            config.UpdateLocked(Ball(1), true);
+            config.UpdateLocked(Ball(1), true);
+            Assert.Equal(new[] { Ball(4), Ball(1) }, config.LockedItems.Select(item => item.customizationID));
+            Assert.Equal(0, config.LockedItems[1].secondsToClaim);
+
+            config.UpdateLocked(Ball(4), false);
+            config.UpdateLocked(Ball(4), false);
+            Assert.False(config.IsLockedAndPreset(Ball(4)));
+            Assert.True(config.IsLockedAndPreset(Ball(1)));
+        }
+    }
+}
