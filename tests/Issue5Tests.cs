@@ -53,7 +53,8 @@ namespace Tests
         [Fact]
         public void EachStateSignalShowsItsButtonsAndAnInactiveButtonStaysHidden()
         {
-            StartScene();
+            Scene.Build(); // StartScene without its frame: the register hides every button at once
+            Assert.Equal("", Shown());
             Frames(1);
             const string start = "Settings Customization RemoveAdsBottom Quit";
             Assert.Equal(start, Shown());
