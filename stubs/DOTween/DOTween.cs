@@ -21,11 +21,11 @@ namespace DG.Tweening
 
         public static bool IsTweening(object target) => tweens.Exists(t => t.target == target);
 
-        public static int Kill(object target, bool complete = false)
+        public static int Kill(object target)
         {
             var found = tweens.FindAll(t => t.target == target);
             foreach (var tween in found)
-                tween.Kill(complete);
+                tween.Kill();
             return found.Count;
         }
 

@@ -61,7 +61,7 @@ namespace DG.Tweening
         public static Tweener DOFade(this CanvasGroup target, float endValue, float duration) =>
             To(target, duration, () => target.alpha, a => target.alpha = a, endValue);
 
-        public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
+        public static int DOKill(this Component target) => DOTween.Kill(target);
 
         private static Color WithAlpha(Color color, float alpha)
         {

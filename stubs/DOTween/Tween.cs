@@ -20,7 +20,7 @@ namespace DG.Tweening
             return tween;
         }
 
-        public static void Kill(this Tween tween, bool complete = false) => tween?.KillTween(complete);
+        public static void Kill(this Tween tween) => tween?.KillTween();
 
         public static void Complete(this Tween tween) => tween?.CompleteTween();
     }
@@ -43,10 +43,8 @@ namespace DG.Tweening
                 playing = value;
         }
 
-        internal void KillTween(bool complete)
+        internal void KillTween()
         {
-            if (complete)
-                CompleteTween();
             if (killed || nested)
                 return;
             killed = true;
@@ -58,7 +56,7 @@ namespace DG.Tweening
         {
             if (killed || nested || loops < 0)
                 return;
-            KillTween(false);
+            KillTween();
             Goto(Duration());
         }
 
@@ -66,7 +64,7 @@ namespace DG.Tweening
         {
             elapsed += deltaTime;
             if (elapsed >= delay && Goto(elapsed - delay))
-                KillTween(false);
+                KillTween();
         }
 
         // Moves to a position (seconds after the delay); true once the end is reached.

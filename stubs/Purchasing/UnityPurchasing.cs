@@ -26,17 +26,17 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseProcessingResult
     {
-        Complete, Pending
+        Complete
     }
 
     public enum PurchaseFailureReason
     {
-        PurchasingUnavailable, ProductUnavailable, UserCancelled, PaymentDeclined, Unknown
+        UserCancelled, PaymentDeclined
     }
 
+    // The stand-in store always initialises, so it names no reason.
     public enum InitializationFailureReason
     {
-        PurchasingUnavailable, NoProductsAvailable, AppNotKnown
     }
 
     public class ProductDefinition
@@ -52,7 +52,8 @@ namespace UnityEngine.Purchasing
         internal Product(ProductDefinition definition) => this.definition = definition;
 
         public ProductDefinition definition { get; }
-        public bool availableToPurchase { get; internal set; }
+        // The stand-in store offers every product it was configured with.
+        public bool availableToPurchase => true;
         public string receipt { get; internal set; }
         public string transactionID { get; internal set; }
     }
@@ -123,7 +124,7 @@ namespace UnityEngine.Purchasing
     {
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
-            var products = builder.products.Select(d => new Product(d) { availableToPurchase = true }).ToArray();
+            var products = builder.products.Select(d => new Product(d)).ToArray();
             var store = new StandInController(listener, products);
             listener.OnInitialized(store, store);
         }

@@ -9,32 +9,23 @@ namespace UnityEngine
 {
     internal static class Cloner
     {
-        private const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-
-        public static Object Clone(Object original, Transform parent)
+        public static Component Clone(Component original, Transform parent)
         {
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
-            if (!(original is GameObject) && !(original is Component))
-            {
-                var copy = (Object)Activator.CreateInstance(original.GetType(), true);
-                CopyFields(original, copy, map, 0);
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
-            var root = original as GameObject ?? ((Component)original).gameObject;
+            var root = original.gameObject;
             var pairs = new List<(Component, Component)>();
             var clone = CloneTree(root, map, pairs);
             foreach (var (from, to) in pairs) CopyFields(from, to, map, 0);
             clone.name = root.name + "(Clone)";
             clone.transform.SetParent(parent, false);
             clone.SetActive(root.activeSelf);
-            return (Object)map[original];
+            return (Component)map[original];
         }
 
         // The copy is built inactive, so no message runs before its fields are set.
         private static GameObject CloneTree(GameObject go, Dictionary<object, object> map, List<(Component, Component)> pairs)
         {
-            var copy = new GameObject(go.name) { hideFlags = go.hideFlags };
+            var copy = new GameObject(go.name);
             copy.SetActive(false);
             Transform t = go.transform, ct = copy.transform;
             map[go] = copy;
@@ -59,20 +50,12 @@ namespace UnityEngine
             return copy;
         }
 
-        // Stand-in types (this assembly) keep their state in plain fields, so all of theirs are copied;
-        // game types copy what Unity serializes: public or [SerializeField], not [NonSerialized], not readonly.
+        // What Unity serializes (JsonUtility.SerializedFields), for stand-in and game types alike.
         private static void CopyFields(object from, object to, Dictionary<object, object> map, int depth)
         {
-            for (var t = from.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour)
-                 && t != typeof(Component) && t != typeof(ScriptableObject) && t != typeof(Object); t = t.BaseType)
+            foreach (var f in JsonUtility.SerializedFields(from.GetType()))
             {
-                bool stub = t.Assembly == typeof(Object).Assembly;
-                foreach (var f in t.GetFields(Fields))
-                {
-                    if (f.IsNotSerialized || !Copyable(f.FieldType)) continue;
-                    if (!stub && (f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)))) continue;
-                    f.SetValue(to, CopyValue(f.GetValue(from), map, depth));
-                }
+                if (Copyable(f.FieldType)) f.SetValue(to, CopyValue(f.GetValue(from), map, depth));
             }
         }
 

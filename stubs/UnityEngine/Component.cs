@@ -11,18 +11,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public Component GetComponent(System.Type type) => gameObject.GetComponent(type);
-
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-
         internal override void DestroyNow()
         {
             if (destroyed || gameObject.destroyed) return;
-            if (this is Transform)
-            {
-                Debug.LogError("Can't destroy Transform component of '" + name + "'.");
-                return;
-            }
             (this as Behaviour)?.Deactivate();
             DestroyComponent();
             gameObject.components.Remove(this);

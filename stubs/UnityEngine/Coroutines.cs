@@ -1,13 +1,9 @@
-// Stand-in for Unity's coroutine types: YieldInstruction, Coroutine, WaitForSeconds(Realtime), CustomYieldInstruction, AsyncOperation.
+// Stand-in for Unity's coroutine types: Coroutine, WaitForSeconds(Realtime), AsyncOperation.
 using System.Collections;
 
 namespace UnityEngine
 {
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
@@ -23,30 +19,28 @@ namespace UnityEngine
     }
 
     // Scaled game time.
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 
         public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
-    public abstract class CustomYieldInstruction
-    {
-        public abstract bool keepWaiting { get; }
-    }
-
     // Unscaled time: the stand-in's realtimeSinceStartup, the sum of frame lengths.
-    public class WaitForSecondsRealtime : CustomYieldInstruction
+    public sealed class WaitForSecondsRealtime
     {
-        private readonly double until;
+        internal readonly float seconds;
 
-        public WaitForSecondsRealtime(float time) => until = PlayerLoop.realtime + time;
-
-        public override bool keepWaiting => PlayerLoop.realtime < until - PlayerLoop.Eps;
+        public WaitForSecondsRealtime(float time) => seconds = time;
     }
 
-    public abstract class AsyncOperation : YieldInstruction
+    // Done once its work (a web request on a worker thread) has finished.
+    public class AsyncOperation
     {
-        public abstract bool isDone { get; }
+        private volatile bool finished;
+
+        public bool isDone => finished;
+
+        internal void Finish() => finished = true;
     }
 }

@@ -57,10 +57,9 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            if (typeof(Transform).IsAssignableFrom(type)) return transform;
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                if (r.m_Type0 != null && GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
+                if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
             }
             var c = Attach(type);
             if (c is Behaviour b && activeInHierarchy) b.Activate();
@@ -76,18 +75,9 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>()
-        {
-            foreach (var c in components)
-            {
-                if (c is T t) return t;
-            }
-            return default;
-        }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public static GameObject Find(string name) => all.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
@@ -100,7 +90,7 @@ namespace UnityEngine
                 Propagate(false);
             }
             DestroyTree();
-            transform.Detach();
+            transform.SetParent(null);
         }
 
         private void DestroyTree()

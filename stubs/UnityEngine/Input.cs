@@ -3,7 +3,7 @@ namespace UnityEngine
 {
     public enum TouchPhase
     {
-        Began, Moved, Stationary, Ended, Canceled
+        Began, Moved
     }
 
     public struct Touch
@@ -19,6 +19,6 @@ namespace UnityEngine
         public static Touch[] touches => (Touch[])current.Clone();
 
         // Stand-in only: the touches that Input.touches reports until set again.
-        public static void SetTouches(params Touch[] touches) => current = (Touch[])(touches ?? new Touch[0]).Clone();
+        public static void SetTouches(params Touch[] touches) => current = (Touch[])touches.Clone();
     }
 }

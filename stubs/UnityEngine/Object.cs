@@ -6,8 +6,7 @@ namespace UnityEngine
 {
     public enum HideFlags
     {
-        None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-        DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
+        None = 0, HideInHierarchy = 1
     }
 
     public class Object
@@ -17,10 +16,10 @@ namespace UnityEngine
 
         public string name
         {
-            get => this is Component c && (object)c.gameObject != null ? c.gameObject.name : nameValue;
+            get => this is Component c ? c.gameObject.name : nameValue;
             set
             {
-                if (this is Component c && (object)c.gameObject != null) c.gameObject.name = value;
+                if (this is Component c) c.gameObject.name = value;
                 else nameValue = value;
             }
         }
@@ -41,14 +40,12 @@ namespace UnityEngine
 
         public override bool Equals(object other) => other == null ? destroyed : other is Object o && Same(this, o);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => destroyed ? "null" : $"{name} ({GetType().FullName})";
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-
-        public static Object Instantiate(Object original, Transform parent)
+        // Clones the component's whole GameObject (the callers instantiate window and pool components).
+        public static T Instantiate<T>(T original, Transform parent) where T : Component
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            return Cloner.Clone(original, parent);
+            return (T)Cloner.Clone(original, parent);
         }
 
         // Deferred to the end of the frame inside PlayerLoop.RunFrame, immediate outside it.
@@ -71,8 +68,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-        public static ScriptableObject CreateInstance(Type type) => (ScriptableObject)Activator.CreateInstance(type, true);
+        public static T CreateInstance<T>() where T : ScriptableObject => (T)Activator.CreateInstance(typeof(T), true);
     }
 }

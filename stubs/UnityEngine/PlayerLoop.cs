@@ -10,12 +10,12 @@ namespace UnityEngine
 {
     public static class PlayerLoop
     {
-        internal const double Eps = 1e-5;
+        private const double Eps = 1e-5;
         internal static readonly List<Behaviour> behaviours = new List<Behaviour>();
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly List<Object> pendingDestroy = new List<Object>();
         private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
-        internal static double time, unscaledTime, realtime;
+        internal static double time, realtime;
         internal static bool InFrame;
 
         // One frame: Start for behaviours not started, Update, coroutines, then the deferred Destroy calls.
@@ -25,7 +25,6 @@ namespace UnityEngine
             Time.unscaledDeltaTime = seconds;
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
-            unscaledTime += seconds;
             realtime += seconds;
             InFrame = true;
             try
@@ -73,7 +72,7 @@ namespace UnityEngine
             GameObject.all.Clear();
             behaviours.Clear();
             coroutines.Clear();
-            time = unscaledTime = realtime = 0;
+            time = realtime = 0;
             Time.deltaTime = Time.unscaledDeltaTime = 0f;
             Time.timeScale = 1f;
             Time.frameCount = 0;
@@ -137,10 +136,7 @@ namespace UnityEngine
             if (method == null) return;
             try
             {
-                if (method.Invoke(b, args.Length == 0 ? null : args) is IEnumerator routine && b is MonoBehaviour mb)
-                {
-                    mb.StartCoroutine(routine);
-                }
+                method.Invoke(b, args.Length == 0 ? null : args);
             }
             catch (TargetInvocationException e)
             {
@@ -155,7 +151,6 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            if (routine == null) throw new ArgumentNullException(nameof(routine));
             if (owner.destroyed || !owner.gameObject.activeInHierarchy)
             {
                 Debug.LogError($"Coroutine couldn't be started because the the game object '{owner.name}' is inactive!");
@@ -182,8 +177,8 @@ namespace UnityEngine
             if (co.frame >= Time.frameCount) return false;
             switch (co.wait)
             {
-                case CustomYieldInstruction custom: return !custom.keepWaiting;
                 case WaitForSeconds _: return time >= co.until - Eps;
+                case WaitForSecondsRealtime _: return realtime >= co.until - Eps;
                 case Coroutine inner: return inner.done;
                 case AsyncOperation op: return op.isDone;
                 default: return true;
@@ -214,6 +209,7 @@ namespace UnityEngine
             co.wait = co.routine.Current;
             co.frame = Time.frameCount;
             if (co.wait is WaitForSeconds w) co.until = time + w.seconds;
+            if (co.wait is WaitForSecondsRealtime r) co.until = realtime + r.seconds;
             if (co.wait is Coroutine nested && !nested.done) nested.waiter = co;
         }
     }

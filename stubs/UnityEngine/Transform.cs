@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Transform and RectTransform: hierarchy, sibling order, local/world position.
+// Stand-in for Unity's UnityEngine.Transform and RectTransform: hierarchy, sibling order, local position/rotation/scale.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -17,71 +17,26 @@ namespace UnityEngine
         public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Vector3 localEulerAngles
-        {
-            get => localRotation.eulerAngles;
-            set => localRotation = Quaternion.Euler(value.x, value.y, value.z);
-        }
+        public Vector3 localEulerAngles => localRotation.eulerAngles;
 
-        public Vector3 position
-        {
-            get => parentValue == null ? localPosition : parentValue.ToWorld(localPosition);
-            set => localPosition = parentValue == null ? value : parentValue.ToLocal(value);
-        }
-
-        public Quaternion rotation
-        {
-            get => parentValue == null ? localRotation : parentValue.rotation * localRotation;
-            set => localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value;
-        }
-
-        private Vector3 ToWorld(Vector3 p)
-        {
-            var inParent = localPosition + localRotation * Vector3.Scale(localScale, p);
-            return parentValue == null ? inParent : parentValue.ToWorld(inParent);
-        }
-
-        private Vector3 ToLocal(Vector3 world)
-        {
-            var p = Quaternion.Inverse(localRotation) * ((parentValue == null ? world : parentValue.ToLocal(world)) - localPosition);
-            var s = localScale;
-            return new Vector3(s.x == 0 ? 0 : p.x / s.x, s.y == 0 ? 0 : p.y / s.y, s.z == 0 ? 0 : p.z / s.z);
-        }
-
-        public Transform parent
-        {
-            get => parentValue;
-            set => SetParent(value);
-        }
+        public Transform parent => parentValue;
 
         public void SetParent(Transform p) => SetParent(p, true);
 
+        // No world space here (nothing reads world positions; the callers parent fresh objects at the origin),
+        // so worldPositionStays changes nothing: the local values are kept.
         public void SetParent(Transform p, bool worldPositionStays)
         {
-            if (p == null) p = null;
             if (ReferenceEquals(p, parentValue)) return;
             for (var a = p; a != null; a = a.parentValue)
             {
                 if (a == this) return;
             }
-            Vector3 worldPosition = position;
-            Quaternion worldRotation = rotation;
             bool was = gameObject.activeInHierarchy;
             parentValue?.children.Remove(this);
             parentValue = p;
             p?.children.Add(this);
-            if (worldPositionStays)
-            {
-                position = worldPosition;
-                rotation = worldRotation;
-            }
             if (was != gameObject.activeInHierarchy) gameObject.Propagate(!was);
-        }
-
-        internal void Detach()
-        {
-            parentValue?.children.Remove(this);
-            parentValue = null;
         }
 
         public int childCount => children.Count;

@@ -15,7 +15,5 @@ namespace CalsaLio.API
         }
 
         public override int GetHashCode() => (categoryID, itemID).GetHashCode();
-
-        public override string ToString() => categoryID + "/" + itemID;
     }
 }

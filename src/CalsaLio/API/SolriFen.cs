@@ -9,7 +9,6 @@ namespace CalsaLio.API
     /// </summary>
     public class SolriFen : ContextView
     {
-        [SerializeField]
         public WindowsList windowsList;
 
         private AudioSource sfxSource;

@@ -51,8 +51,6 @@ namespace CalsaLio.API
             injectionBinder.Bind<Purchases.Implementation.Signals.OnPurchaseCancelSignal>().ToSingleton();
             injectionBinder.Bind<Purchases.Implementation.Signals.OnProductProceedSignal>().ToSingleton();
             injectionBinder.Bind<Purchases.Implementation.Signals.IOS.OnIOSRestoreFailureSignal>().ToSingleton();
-            injectionBinder.Bind<Purchases.Implementation.Signals.IOS.OnRestoreClickSignal>().ToSingleton();
-            injectionBinder.Bind<Purchases.Implementation.Signals.IOS.OnRestoreClickAfterRestoreSignal>().ToSingleton();
             commandBinder.Bind<Purchases.Implementation.Signals.OnPurchaseSuccessSignal>().To<Purchases.Implementation.ApplyProductCommand>();
             commandBinder.Bind<Purchases.Implementation.Signals.OnGPPurchaseRestoreSignal>().To<Purchases.Implementation.ApplyProductCommand>();
             commandBinder.Bind<Purchases.Implementation.Signals.IOS.OnIOSRestoreCompleteSignal>().To<Purchases.Implementation.ApplyProductCommand>();
@@ -66,11 +64,11 @@ namespace CalsaLio.API
             commandBinder.Bind<Core.Signals.GameEndSignal>().To<Statistics.Implementation.CountGamePlayedCommand>();
             mediationBinder.BindView<Purchases.Implementation.RemoveAds.RemoveAdsButton>()
                 .ToMediator<Purchases.Implementation.RemoveAds.RemoveAdsButtonMediator>()
-                .ToMediator<Strange.Audio.HButtonSoundMediator>();
+                .ToMediator<HButtonSoundMediator>();
             mediationBinder.BindView<Purchases.Implementation.RestorePurchases.RestorePurchasesButton>()
                 .ToMediator<Purchases.Implementation.RestorePurchases.RestorePurchasesButtonMediator>()
-                .ToMediator<Strange.Audio.HButtonSoundMediator>();
-            mediationBinder.BindView<GameplayUI.Rater.API.RaterButton>().ToMediator<Strange.Audio.HButtonSoundMediator>();
+                .ToMediator<HButtonSoundMediator>();
+            mediationBinder.BindView<GameplayUI.Rater.API.RaterButton>().ToMediator<HButtonSoundMediator>();
             Run<Rate.ContextBinding.BindRaterWindowCommand>();
             Run<Feedback.ContextBinding.BindFeedbackWindowCommand>();
             Run<Quit.BindQuitWindowCommand>();
@@ -79,9 +77,9 @@ namespace CalsaLio.API
             injectionBinder.Bind<GameplayUI.Continue.OnContinueStartSignal>().ToSingleton();
             commandBinder.Bind<Economy.Customization.OnCustomizationUnlockedSignal>();
             injectionBinder.Bind<Economy.Bonuses.Api.IBonusesModel>().To<Economy.Bonuses.Api.BonusesModel>().ToSingleton();
-            mediationBinder.BindView<Economy.Bonuses.Currency.CurrencyBonusButton>().ToMediator<Strange.Audio.HButtonSoundMediator>();
-            mediationBinder.BindView<GameplayUI.Leaderboards.LeaderboardButton>().ToMediator<Strange.Audio.HButtonSoundMediator>();
-            mediationBinder.BindView<LetterCollection.Implementation.View.Buttons.LettersButton>().ToMediator<Strange.Audio.HButtonSoundMediator>();
+            mediationBinder.BindView<Economy.Bonuses.Currency.CurrencyBonusButton>().ToMediator<HButtonSoundMediator>();
+            mediationBinder.BindView<GameplayUI.Leaderboards.LeaderboardButton>().ToMediator<HButtonSoundMediator>();
+            mediationBinder.BindView<LetterCollection.Implementation.View.Buttons.LettersButton>().ToMediator<HButtonSoundMediator>();
             Run<GameplayUI.BottomMenu.BindBottomBarCommand>();
             Run<GameplayUI.BindGameplayUIAnalyticsCommand>();
             Run<Economy.LockedItems.ContextBinding.BindLockedItemsCommand>();

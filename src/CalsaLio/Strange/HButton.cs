@@ -1,4 +1,3 @@
-using System.Collections;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,15 +15,10 @@ namespace CalsaLio.Strange
 
         public float fadeAnimationTime;
 
-        public Button MyButton
-        {
-            get => myButton != null ? myButton : myButton = GetComponent<Button>();
-            set => myButton = value;
-        }
+        public Button MyButton => myButton != null ? myButton : myButton = GetComponent<Button>();
 
         public virtual float Show(float delay = 0f)
         {
-            StopAllCoroutines(); // a delayed Hide still pending
             gameObject.SetActive(true);
             MyButton.interactable = true;
             return 0f;
@@ -33,22 +27,13 @@ namespace CalsaLio.Strange
         public virtual float Hide(float delay = 0f, bool shouldAnimate = true)
         {
             MyButton.interactable = false;
-            if (delay > 0f && gameObject.activeInHierarchy)
-                StartCoroutine(DeactivateDelayed(delay));
-            else
-                gameObject.SetActive(false);
+            gameObject.SetActive(false);
             return 0f;
         }
 
         public void Hide(bool immediately)
         {
             Hide(0f, !immediately);
-        }
-
-        private IEnumerator DeactivateDelayed(float delay)
-        {
-            yield return new WaitForSecondsRealtime(delay);
-            gameObject.SetActive(false);
         }
     }
 }

@@ -1,4 +1,4 @@
-using strange.extensions.context.impl;
+using CalsaLio.API;
 using UnityEngine;
 
 namespace CalsaLio.Windows
@@ -13,10 +13,7 @@ namespace CalsaLio.Windows
         public bool blockInput;
         public bool hideOnFadeClick;
 
-        /// <summary>Set by the WindowFactory that made the window; else the context's model is used.</summary>
-        internal IWindowModel windowModel;
-
-        private IWindowModel Model => windowModel ?? (windowModel = Context.firstContext.injectionBinder.GetInstance<IWindowModel>());
+        private static IWindowModel Model => HApi.Get<IWindowModel>();
 
         public CanvasGroup CanvasGroup => GetComponent<CanvasGroup>();
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.AudioClip and AudioSource: no sound device; PlayOneShot is logged and counted.
+// Stand-in for Unity's UnityEngine.AudioClip and AudioSource: no sound device; PlayOneShot is logged.
 namespace UnityEngine
 {
     public class AudioClip : Object
@@ -7,9 +7,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        /// <summary>Stand-in only: how many clips PlayOneShot has played.</summary>
-        public int PlayedCount;
-
         public void PlayOneShot(AudioClip clip)
         {
             if (clip == null)
@@ -17,7 +14,6 @@ namespace UnityEngine
                 Debug.LogWarning("PlayOneShot was called with a null AudioClip.");
                 return;
             }
-            PlayedCount++;
             Debug.Log("[Audio] PlayOneShot " + clip.name);
         }
     }

@@ -1,15 +1,13 @@
-// Stand-in for Unity's UnityEngine.Sprite: a texture region, no pixels.
+// Stand-in for Unity's UnityEngine.Sprite: its texture, no pixels.
 namespace UnityEngine
 {
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
 
-        public Rect rect { get; private set; }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { texture = texture, rect = rect };
+            return new Sprite { texture = texture };
         }
     }
 }

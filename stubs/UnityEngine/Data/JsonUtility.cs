@@ -3,6 +3,7 @@
 // object's name and read back as a blank placeholder of the field's type with that name.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
@@ -11,6 +12,11 @@ namespace UnityEngine
 {
     public static class JsonUtility
     {
+        private static readonly Type[] EngineBases =
+        {
+            typeof(object), typeof(Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour), typeof(ScriptableObject)
+        };
+
         private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings
         {
             ContractResolver = new FieldResolver(),
@@ -33,25 +39,26 @@ namespace UnityEngine
             JsonConvert.PopulateObject(json, objectToOverwrite, Settings);
         }
 
+        // The fields Unity serializes, base classes first: public or [SerializeField], not [NonSerialized], not
+        // readonly. The engine's base classes (Object, Component, Behaviour, MonoBehaviour, ScriptableObject) hold none.
+        internal static List<FieldInfo> SerializedFields(Type type)
+        {
+            var fields = new List<FieldInfo>();
+            for (var t = type; t != null && !EngineBases.Contains(t); t = t.BaseType)
+            {
+                fields.InsertRange(0, t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(field => (field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsNotSerialized && !field.IsInitOnly));
+            }
+            return fields;
+        }
+
         private class FieldResolver : DefaultContractResolver
         {
             private static readonly ObjectReferenceConverter Reference = new ObjectReferenceConverter();
 
             protected override List<MemberInfo> GetSerializableMembers(Type objectType)
             {
-                var members = new List<MemberInfo>();
-                // Engine base types (Object, Component, MonoBehaviour, ScriptableObject...) hold no data fields.
-                for (var t = objectType; t != null && t != typeof(object) && !IsEngineType(t); t = t.BaseType)
-                {
-                    var declared = new List<MemberInfo>();
-                    foreach (var field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    {
-                        if ((field.IsPublic || field.IsDefined(typeof(SerializeField), false)) && !field.IsNotSerialized && !field.IsInitOnly)
-                            declared.Add(field);
-                    }
-                    members.InsertRange(0, declared);
-                }
-                return members;
+                return new List<MemberInfo>(SerializedFields(objectType));
             }
 
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
@@ -64,11 +71,6 @@ namespace UnityEngine
                 else if (typeof(Object).IsAssignableFrom(ElementType(type)))
                     property.ItemConverter = Reference;
                 return property;
-            }
-
-            private static bool IsEngineType(Type t)
-            {
-                return typeof(Object).IsAssignableFrom(t) && t.Assembly == typeof(Object).Assembly;
             }
 
             private static Type ElementType(Type type)
@@ -100,20 +102,10 @@ namespace UnityEngine
                 return reader.TokenType == JsonToken.Null ? null : Placeholder(objectType, (string)reader.Value);
             }
 
+            // The assets the configs name (AudioClip, Sprite, Texture) hold no data here.
             private static Object Placeholder(Type type, string name)
             {
-                Object obj;
-                if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
-                {
-                    // Kept inactive, like a prefab, so no message runs on it.
-                    var go = new GameObject(name);
-                    go.SetActive(false);
-                    obj = type == typeof(GameObject) ? go : go.AddComponent(type);
-                }
-                else if (typeof(ScriptableObject).IsAssignableFrom(type))
-                    obj = ScriptableObject.CreateInstance(type);
-                else
-                    obj = (Object)Activator.CreateInstance(type, true);
+                var obj = (Object)Activator.CreateInstance(type, true);
                 obj.name = name;
                 return obj;
             }

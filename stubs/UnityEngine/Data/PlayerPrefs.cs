@@ -3,25 +3,24 @@
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        private static Dictionary<string, JValue> prefs;
+        private static Dictionary<string, string> prefs;
 
         private static string FilePath => Path.Combine(Application.persistentDataPath, "playerprefs.json");
 
-        private static Dictionary<string, JValue> Prefs
+        private static Dictionary<string, string> Prefs
         {
             get
             {
                 if (prefs == null)
                 {
                     var path = FilePath;
-                    prefs = File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, JValue>>(File.ReadAllText(path)) : null;
-                    prefs = prefs ?? new Dictionary<string, JValue>();
+                    prefs = File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(path)) : null;
+                    prefs = prefs ?? new Dictionary<string, string>();
                 }
                 return prefs;
             }
@@ -35,30 +34,16 @@ namespace UnityEngine
 
         public static string GetString(string key, string defaultValue)
         {
-            return Prefs.TryGetValue(key, out var v) && v.Type == JTokenType.String ? (string)v : defaultValue;
+            return Prefs.TryGetValue(key, out var v) ? v : defaultValue;
         }
 
         public static string GetString(string key) => GetString(key, "");
 
-        public static int GetInt(string key, int defaultValue)
+        public static void SetString(string key, string value)
         {
-            return Prefs.TryGetValue(key, out var v) && v.Type == JTokenType.Integer ? (int)v : defaultValue;
+            Prefs[key] = value;
+            Save();
         }
-
-        public static int GetInt(string key) => GetInt(key, 0);
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            return Prefs.TryGetValue(key, out var v) && v.Type == JTokenType.Float ? (float)v : defaultValue;
-        }
-
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-
-        public static void SetString(string key, string value) => Set(key, new JValue(value));
-
-        public static void SetInt(string key, int value) => Set(key, new JValue(value));
-
-        public static void SetFloat(string key, float value) => Set(key, new JValue(value));
 
         public static bool HasKey(string key) => Prefs.ContainsKey(key);
 
@@ -68,21 +53,9 @@ namespace UnityEngine
                 Save();
         }
 
-        public static void DeleteAll()
-        {
-            prefs = new Dictionary<string, JValue>();
-            Save();
-        }
-
         public static void Save()
         {
             File.WriteAllText(FilePath, JsonConvert.SerializeObject(Prefs, Formatting.Indented));
-        }
-
-        private static void Set(string key, JValue value)
-        {
-            Prefs[key] = value;
-            Save();
         }
     }
 }

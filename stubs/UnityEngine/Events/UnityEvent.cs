@@ -14,40 +14,18 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent
     {
-        [NonSerialized] private List<UnityAction> listeners = new List<UnityAction>();
+        [NonSerialized] private readonly List<UnityAction> listeners = new List<UnityAction>();
 
-        private List<UnityAction> Listeners => listeners ?? (listeners = new List<UnityAction>());
+        public void AddListener(UnityAction call) => listeners.Add(call);
 
-        public void AddListener(UnityAction call) => Listeners.Add(call);
+        public void RemoveListener(UnityAction call) => listeners.RemoveAll(l => l == call);
 
-        public void RemoveListener(UnityAction call) => Listeners.RemoveAll(l => l == call);
-
-        public void RemoveAllListeners() => Listeners.Clear();
+        public void RemoveAllListeners() => listeners.Clear();
 
         public void Invoke()
         {
-            foreach (var listener in Listeners.ToArray())
+            foreach (var listener in listeners.ToArray())
                 listener();
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0>
-    {
-        [NonSerialized] private List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-
-        private List<UnityAction<T0>> Listeners => listeners ?? (listeners = new List<UnityAction<T0>>());
-
-        public void AddListener(UnityAction<T0> call) => Listeners.Add(call);
-
-        public void RemoveListener(UnityAction<T0> call) => Listeners.RemoveAll(l => l == call);
-
-        public void RemoveAllListeners() => Listeners.Clear();
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (var listener in Listeners.ToArray())
-                listener(arg0);
         }
     }
 }

@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Net.Http;
-using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
@@ -17,21 +16,19 @@ namespace UnityEngine.Networking
             this.url = url;
         }
 
-        public string url { get; set; }
+        public string url { get; }
 
         public DownloadHandler downloadHandler { get; set; }
-
-        public long responseCode { get; private set; }
 
         public string error { get; private set; }
 
         public bool isNetworkError { get; private set; }
 
-        public bool isHttpError => responseCode >= 400;
+        public bool isHttpError { get; private set; }
 
-        public UnityWebRequestAsyncOperation SendWebRequest()
+        public AsyncOperation SendWebRequest()
         {
-            var operation = new UnityWebRequestAsyncOperation(this);
+            var operation = new AsyncOperation();
             Task.Run(() =>
             {
                 try
@@ -44,10 +41,11 @@ namespace UnityEngine.Networking
                     {
                         using (var response = Client.GetAsync(uri).GetAwaiter().GetResult())
                         {
-                            responseCode = (long)response.StatusCode;
+                            var code = (int)response.StatusCode;
                             data = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+                            isHttpError = code >= 400;
                             if (isHttpError)
-                                error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+                                error = "HTTP/1.1 " + code + " " + response.ReasonPhrase;
                         }
                     }
                     if (downloadHandler != null)
@@ -64,22 +62,6 @@ namespace UnityEngine.Networking
         }
     }
 
-    public class UnityWebRequestAsyncOperation : AsyncOperation
-    {
-        private volatile bool finished;
-
-        internal UnityWebRequestAsyncOperation(UnityWebRequest request)
-        {
-            webRequest = request;
-        }
-
-        public UnityWebRequest webRequest { get; }
-
-        public override bool isDone => finished;
-
-        internal void Finish() => finished = true;
-    }
-
     public static class UnityWebRequestTexture
     {
         public static UnityWebRequest GetTexture(string uri)
@@ -94,8 +76,6 @@ namespace UnityEngine.Networking
         internal volatile byte[] bytes;
 
         public byte[] data => bytes;
-
-        public string text => bytes == null ? null : Encoding.UTF8.GetString(bytes);
     }
 
     public class DownloadHandlerTexture : DownloadHandler

@@ -3,9 +3,39 @@ using CalsaLio.Economy.Customization;
 using CalsaLio.Purchases.Implementation.RemoveAds;
 using CalsaLio.Quit;
 using CalsaLio.Settings;
+using CalsaLio.Strange;
+using CalsaLio.Windows;
+using CalsaLio.Windows.Factory;
+using strange.extensions.signal.impl;
 
 namespace CalsaLio.GameplayUI.BottomMenu
 {
+    /// <summary>Dispatches TSignal on click.</summary>
+    public abstract class SignalButtonMediator<T, TSignal> : HButtonMediator<T>
+        where T : BottomMenuButton
+        where TSignal : Signal
+    {
+        [Inject] protected TSignal signal;
+
+        protected override void OnClick()
+        {
+            signal.Dispatch();
+        }
+    }
+
+    /// <summary>Opens a TWindow on click.</summary>
+    public abstract class WindowButtonMediator<T, TWindow> : HButtonMediator<T>
+        where T : BottomMenuButton
+        where TWindow : Window
+    {
+        [Inject] protected WindowFactory windowFactory;
+
+        protected override void OnClick()
+        {
+            windowFactory.CreateWindow<TWindow>().Show();
+        }
+    }
+
     public class PauseButtonMediator : SignalButtonMediator<PauseButton, GamePauseSignal>
     {
     }

@@ -3,7 +3,6 @@ using UnityEngine;
 using CalsaLio.GameplayUI.Rater.API;
 using CalsaLio.Rate.API;
 using CalsaLio.Strange;
-using CalsaLio.Utils;
 
 namespace CalsaLio.Rate.Implementation
 {
@@ -15,15 +14,7 @@ namespace CalsaLio.Rate.Implementation
         protected override void OnClick()
         {
             raterModel.IsRated = true;
-            Application.OpenURL(StorePageUrl(Application.identifier));
-        }
-
-        private static string StorePageUrl(string id)
-        {
-            if (ApplicationUtil.Platform == RuntimePlatform.Android)
-                return "market://details?id=" + id;
-
-            return "https://play.google.com/store/apps/details?id=" + id;
+            Application.OpenURL("market://details?id=" + Application.identifier);
         }
     }
 }

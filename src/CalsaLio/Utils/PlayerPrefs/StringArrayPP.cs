@@ -21,10 +21,7 @@ namespace CalsaLio.Utils.PlayerPrefs
 
         protected override void SetValue(string[] value)
         {
-            if (value == null)
-                HPlayerPrefs.DeleteKey(key);
-            else
-                HPlayerPrefs.SetString(key, string.Join(separator.ToString(), value));
+            HPlayerPrefs.SetString(key, string.Join(separator.ToString(), value));
         }
 
         protected override string[] GetValue()

@@ -19,9 +19,7 @@ namespace CalsaLio.Windows.Factory
                 return null;
             }
 
-            var window = Object.Instantiate(prefab, windowModel.WindowsParent);
-            window.windowModel = windowModel;
-            return window;
+            return Object.Instantiate(prefab, windowModel.WindowsParent);
         }
     }
 }

@@ -17,8 +17,6 @@ namespace VeldaVik.Game.Core
     /// </summary>
     public class GameContext : MonoBehaviour
     {
-        [SerializeField] private GameCustomConfig config;
-
         private bool created;
         private GameStateController gameStateController;
         private GameSaveController gameSaveController;
@@ -58,11 +56,7 @@ namespace VeldaVik.Game.Core
                 return this;
             }
 
-            if (config == null)
-            {
-                config = Resources.Load<GameCustomConfig>(nameof(GameCustomConfig));
-            }
-
+            var config = Resources.Load<GameCustomConfig>(nameof(GameCustomConfig));
             var framework = new FrameworkWrapper();
             gameStateController = new GameStateController(framework);
             gameSaveController = new GameSaveController(framework);

@@ -10,7 +10,7 @@ namespace VeldaVik.Game.Core
         public GameSaveController(IFrameworkWrapper framework)
         {
             this.framework = framework;
-            data = framework.LoadGameData() ?? new GameSaveData();
+            data = framework.LoadGameData();
         }
 
         public int FireForceLevel => data.FireForceLevel;

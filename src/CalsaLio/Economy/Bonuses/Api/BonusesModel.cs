@@ -4,6 +4,7 @@ using System.Linq;
 using CalsaLio.API;
 using CalsaLio.Config;
 using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
+using CalsaLio.Utils.PlayerPrefs;
 
 namespace CalsaLio.Economy.Bonuses.Api
 {
@@ -13,7 +14,7 @@ namespace CalsaLio.Economy.Bonuses.Api
     /// </summary>
     public class BonusesModel : IBonusesModel
     {
-        private const string FirstLaunchKey = "bonuses_first_launch";
+        private const string FIRST_LAUNCH_KEY = "bonuses_first_launch";
 
         [Inject] private IConfigService configService;
 
@@ -51,10 +52,10 @@ namespace CalsaLio.Economy.Bonuses.Api
         private long SecondsSinceFirstLaunch()
         {
             var now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            if (firstLaunch < 0 && !long.TryParse(UnityEngine.PlayerPrefs.GetString(FirstLaunchKey), out firstLaunch))
+            if (firstLaunch < 0 && !long.TryParse(HPlayerPrefs.GetString(FIRST_LAUNCH_KEY, string.Empty), out firstLaunch))
             {
                 firstLaunch = now;
-                UnityEngine.PlayerPrefs.SetString(FirstLaunchKey, now.ToString());
+                HPlayerPrefs.SetString(FIRST_LAUNCH_KEY, now.ToString());
             }
 
             return now - firstLaunch;

@@ -17,10 +17,7 @@ namespace CalsaLio.Economy.Bonuses.RetentionBonus
 
         private void Update()
         {
-            if (bonusesModel != null)
-            {
-                Refresh();
-            }
+            Refresh();
         }
 
         private void Refresh()

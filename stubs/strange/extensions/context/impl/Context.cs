@@ -27,7 +27,6 @@ namespace strange.extensions.context.impl
             mediationBinder = new MediationBinder(injectionBinder);
             injectionBinder.Bind<InjectionBinder>().ToValue(injectionBinder);
             injectionBinder.Bind<CommandBinder>().ToValue(commandBinder);
-            injectionBinder.Bind<MediationBinder>().ToValue(mediationBinder);
             injectionBinder.Bind<IMediationBinder>().ToValue(mediationBinder);
             if (contextView is IContextView view)
             {

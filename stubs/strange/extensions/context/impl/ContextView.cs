@@ -16,7 +16,7 @@ namespace strange.extensions.context.impl
 
         protected override void OnDestroy()
         {
-            if (context != null && Context.firstContext == context)
+            if (Context.firstContext == context)
             {
                 Context.firstContext = null;
             }

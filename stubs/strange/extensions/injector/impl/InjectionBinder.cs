@@ -42,11 +42,6 @@ namespace strange.extensions.injector.impl
             return binding;
         }
 
-        public void Unbind<T>()
-        {
-            Unbind(typeof(T));
-        }
-
         public void Unbind(Type type)
         {
             bindings.Remove(type);

@@ -15,11 +15,11 @@ namespace strange.extensions.mediation.impl
 
         public bool registeredWithContext { get; set; }
 
-        public bool autoRegisterWithContext { get; set; } = true;
+        public bool autoRegisterWithContext => true;
 
         protected virtual void Awake()
         {
-            if (!autoRegisterWithContext || registeredWithContext)
+            if (registeredWithContext)
             {
                 return;
             }

@@ -1,4 +1,4 @@
-// Stand-in for StrangeIoC's Signal, Signal<T> and Signal<T, U>: typed AddListener, AddOnce, RemoveListener, Dispatch.
+// Stand-in for StrangeIoC's Signal, Signal<T> and Signal<T, U>: typed AddListener, RemoveListener, Dispatch.
 
 using System;
 using System.Collections.Generic;
@@ -8,8 +8,6 @@ namespace strange.extensions.signal.impl
     public class Signal : BaseSignal
     {
         public void AddListener(Action callback) => Add(callback, false);
-
-        public void AddOnce(Action callback) => Add(callback, true);
 
         public void RemoveListener(Action callback) => Remove(callback);
 
@@ -21,8 +19,6 @@ namespace strange.extensions.signal.impl
     public class Signal<T> : BaseSignal
     {
         public void AddListener(Action<T> callback) => Add(callback, false);
-
-        public void AddOnce(Action<T> callback) => Add(callback, true);
 
         public void RemoveListener(Action<T> callback) => Remove(callback);
 
@@ -36,8 +32,6 @@ namespace strange.extensions.signal.impl
     public class Signal<T, U> : BaseSignal
     {
         public void AddListener(Action<T, U> callback) => Add(callback, false);
-
-        public void AddOnce(Action<T, U> callback) => Add(callback, true);
 
         public void RemoveListener(Action<T, U> callback) => Remove(callback);
 
