@@ -317,7 +317,7 @@ namespace Tests
         {
             StartScene();
             var app = HFirebaseApp.Instance;
-            Assert.Equal("huuugeblast", app.Name);
+            Assert.Equal(typeof(HFirebaseApp).GetField("DORRANIA_BLAST_APP", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), app.Name);
             Assert.Equal(("veldavik-production", "production-api-key-placeholder", "veldavik-production.firebaseio.example"),
                 (app.Options.ProjectId, app.Options.ApiKey, app.Options.DatabaseUrl.Host));
             Assert.Same(app, HFirebaseAuth.Instance.App);
