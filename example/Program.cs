@@ -6,8 +6,9 @@ namespace Example
 {
     /// <summary>
     /// The example host: does the engine's part. It builds the scene, runs frames and takes its input
-    /// from standard input, one line each: "click NAME" (a click on the active object of that name) and
-    /// "wait SECONDS" (frames of that much time). At the end of input it quits the application.
+    /// from standard input, one line each: "click NAME" (a click on the active object of that name),
+    /// "tap" (a touch on the screen) and "wait SECONDS" (frames of that much time). At the end of input
+    /// it quits the application.
     /// </summary>
     public static class Program
     {
@@ -24,6 +25,8 @@ namespace Example
                 var parts = line.Trim().Split(' ', 2);
                 if (parts[0] == "click" && parts.Length == 2)
                     Click(parts[1].Trim());
+                else if (parts[0] == "tap" && parts.Length == 1)
+                    Tap();
                 else if (parts[0] == "wait" && parts.Length == 2)
                     Wait(float.Parse(parts[1], CultureInfo.InvariantCulture));
                 else if (parts[0].Length > 0)
@@ -45,6 +48,16 @@ namespace Example
 
             Debug.Log("[Host] Click " + name);
             PlayerLoop.Click(target);
+            PlayerLoop.RunFrame(FrameTime);
+        }
+
+        /// <summary>A touch that begins for one frame, then a frame without it.</summary>
+        public static void Tap()
+        {
+            Debug.Log("[Host] Tap");
+            Input.SetTouches(new Touch { phase = TouchPhase.Began });
+            PlayerLoop.RunFrame(FrameTime);
+            Input.SetTouches();
             PlayerLoop.RunFrame(FrameTime);
         }
 

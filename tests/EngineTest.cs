@@ -68,6 +68,8 @@ namespace Tests
             PlayerLoop.RunFrame(Frame);
         }
 
+        protected static void Tap() => Program.Tap();
+
         protected static void Frames(float seconds)
         {
             for (var time = 0f; time < seconds; time += Frame)

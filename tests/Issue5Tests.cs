@@ -172,7 +172,7 @@ namespace Tests
         [InlineData("click ResumeButton\nwait 1\n", "Pause", "Resume")]
         public void ProgramPauseThenResumeSwapTheBarButtons(string resume, string shown, string hidden)
         {
-            Console.SetIn(new StringReader("click PlayButton\nwait 1\nclick PauseButton\nwait 1\n" + resume));
+            Console.SetIn(new StringReader("tap\nwait 1\nclick PauseButton\nwait 1\n" + resume));
             Program.Main();
             Assert.NotNull(Find(shown + "Button"));
             Assert.Null(Find(hidden + "Button"));

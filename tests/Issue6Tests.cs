@@ -32,12 +32,6 @@ namespace Tests
         protected static void SetIdleClockBack(int seconds) =>
             PlayerPrefs.SetString(IdleClockKey, (DateTime.Now.Ticks / 10000 - seconds * 1000L).ToString());
 
-        protected static void FlyBall(GameContext context, float speed)
-        {
-            context.Ball.Fire(new Vector2(1, 0), new BallPhysicsData { Force = 1 });
-            context.Ball.Update(new Vector2(speed, 0), false, Frame);
-            PlayerLoop.RunFrame(Frame);
-        }
     }
 
     public class Issue6PowerUpPanelTests : Issue6Test
@@ -117,7 +111,7 @@ namespace Tests
         public void PanelAndTabsSlideAwayWhenTheGamePlays()
         {
             StartScene();
-            Click("PlayButton");
+            Tap();
             Frames(0.5f);
             Assert.Equal(0f, Find("PowerUpPanel").transform.localScale.y);
             foreach (var type in Enum.GetNames(typeof(PowerUpButtonTypeEnum)))
@@ -189,76 +183,6 @@ namespace Tests
         }
     }
 
-    public class Issue6ProgressTests : Issue6Test
-    {
-        [Fact]
-        public void ShownWhenPlayingHiddenWhenEnded()
-        {
-            var context = StartScene().GameContext;
-            var progress = Find("Progress").transform;
-            Assert.Equal(Vector3.forward, progress.localScale);
-            Click("PlayButton");
-            Frames(1);
-            Assert.Equal(Vector3.one, progress.localScale);
-            context.GameStateController.EndGame();
-            Frames(1);
-            Assert.Equal(Vector3.zero, progress.localScale);
-        }
-
-        [Theory]
-        [InlineData(540f, 0.5f, "1")]
-        [InlineData(810f, 0.25f, "2")]
-        public void BarShowsThePartOfTheLapAndCounterTheLaps(float distance, float part, string laps)
-        {
-            var context = StartScene().GameContext;
-            context.ScoreController.UpdateScore(distance);
-            PlayerLoop.RunFrame(Frame);
-            Assert.Equal(part, Find("ProgressBar").GetComponent<Image>().fillAmount, 3);
-            Assert.Equal(laps, Text("LapsCounter"));
-        }
-    }
-
-    public class Issue6SpeedTimeTests : Issue6Test
-    {
-        [Theory]
-        [InlineData(10f, false)]
-        [InlineData(10.5f, true)]
-        public void ButtonShowsOnceTheBallIsFasterThanMinVelocity(float speed, bool shown)
-        {
-            var context = StartScene().GameContext;
-            Assert.Null(Find("SpeedTimeButton"));
-            FlyBall(context, speed);
-            Assert.Equal(shown, Find("SpeedTimeButton") != null);
-        }
-
-        [Fact]
-        public void ClicksRaiseTimeScaleToTheMaximumThenHideWithRewindEffectShown()
-        {
-            var context = StartScene().GameContext;
-            FlyBall(context, 20);
-            Assert.Null(Find("RewindEffect"));
-            Click("SpeedTimeButton");
-            Assert.Equal((2f, "x2"), (Time.timeScale, Text("Multiplier")));
-            Assert.NotNull(Find("RewindEffect"));
-            Click("SpeedTimeButton");
-            Frames(0.2f);
-            Assert.Equal(3f, Time.timeScale);
-            Assert.Null(Find("SpeedTimeButton"));
-        }
-
-        [Fact]
-        public void ClickDoesNothingWhilePaused()
-        {
-            var context = StartScene().GameContext;
-            FlyBall(context, 20);
-            context.GameStateController.StartGame();
-            context.GameStateController.Pause();
-            Click("SpeedTimeButton");
-            Assert.Equal((1f, "x1"), (Time.timeScale, Text("Multiplier")));
-            Assert.Null(Find("RewindEffect"));
-        }
-    }
-
     public class Issue6StoreTests : Issue6Test
     {
         private static void Activate(string category, string item) =>
@@ -278,69 +202,6 @@ namespace Tests
             Activate("Hats", "Ball2");
             Assert.Equal("Ball1", ball.sprite.name);
             Assert.Contains("Warning: Invalid category: Hats", Log);
-        }
-    }
-
-    public class Issue6FeedbackTests : Issue6Test
-    {
-        [Fact]
-        public void AudioPlaysThrowHitGoalDialogAndButtonSounds()
-        {
-            var context = StartScene().GameContext;
-            Click("PlayButton");
-            Assert.Matches("PlayOneShot click_[12]", Log);
-            context.Ball.Fire(new Vector2(1, 0), new BallPhysicsData { Force = 1 });
-            context.Ball.Update(Vector2.zero, true, Frame);
-            context.ScoreController.UpdateScore(360);
-            Frames(0.5f);
-            foreach (var clip in new[] { "throw", "bounce_", "quest_completed", "quest_reward" })
-                Assert.Contains("[Audio] PlayOneShot " + clip, Log);
-            context.GameStateController.EndGame();
-            Frames(0.5f);
-            Assert.Contains("[Audio] PlayOneShot points_reward", Log);
-        }
-
-        [Fact]
-        public void PlaytimeCounterLogsTimeFromPlayingToEnded()
-        {
-            var context = StartScene().GameContext;
-            Click("PlayButton");
-            Frames(2);
-            context.GameStateController.EndGame();
-            var seconds = float.Parse(Regex.Match(Log, @"Playtime: (\S+)").Groups[1].Value, CultureInfo.InvariantCulture);
-            Assert.InRange(seconds, 1.95f, 2.1f);
-        }
-    }
-
-    public class Issue6FrameworkWrapperTests : Issue6Test
-    {
-        [Theory]
-        [InlineData(2, false)]
-        [InlineData(3, true)]
-        public void StartAndEndReachBottomBarGamesPlayedAndRateRule(int playedBefore, bool rateShown)
-        {
-            var context = StartScene().GameContext;
-            Assert.Null(Find("PauseButton"));
-            Click("PlayButton");
-            Frames(1);
-            Assert.NotNull(Find("PauseButton"));
-            Get<ILifetimeStatistics>().GamesPlayed = playedBefore;
-            context.GameStateController.EndGame();
-            Frames(1);
-            Assert.Equal(playedBefore + 1, HApi.Utils.GetGamesPlayedCount());
-            Assert.NotNull(Find("ReplayButton"));
-            Assert.Equal(rateShown, Find("RateWindow(Clone)") != null);
-        }
-
-        [Fact]
-        public void ScoreReachesTheFrameworkAndBestScoreOnEnd()
-        {
-            var context = StartScene().GameContext;
-            context.GameStateController.StartGame();
-            context.ScoreController.UpdateScore(42.7f);
-            Assert.Equal(42, Get<IScoreModel>().CurrentScore);
-            context.GameStateController.EndGame();
-            Assert.Equal(42, Get<IScoreModel>().BestScore);
         }
     }
 

@@ -1,5 +1,6 @@
 using CalsaLio.API;
 using VeldaVik.Game.Core;
+using VeldaVik.Game.Currencies;
 using UnityEngine.Events;
 
 namespace VeldaVik.Common.Framework
@@ -7,7 +8,7 @@ namespace VeldaVik.Common.Framework
     /// <summary>
     /// Pass-through to HApi that holds no state of its own.
     /// </summary>
-    public class FrameworkWrapper : IFrameworkWrapper
+    public class FrameworkWrapper : IFrameworkWrapper, ISoftCurrencyController
     {
         public float SoftCurrency => HApi.Economy.GetSoftCurrency();
         
@@ -26,6 +27,8 @@ namespace VeldaVik.Common.Framework
         public void SetScore(int score) => HApi.Gameplay.SetCurrentScore(score);
 
         public void IncreaseSoftCurrency(int amount) => HApi.Economy.AddSoftCurrency(amount);
+
+        public void AddSoftCurrency(int amount) => IncreaseSoftCurrency(amount);
         
         /// <summary>
         /// Spending is adding a negative amount, so callers pass a positive amount.

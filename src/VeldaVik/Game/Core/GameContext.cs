@@ -3,6 +3,8 @@ using VeldaVik.Common.Framework;
 using VeldaVik.Common.Times;
 using VeldaVik.Game.Balls;
 using VeldaVik.Game.Earths;
+using VeldaVik.Game.FireAngles;
+using VeldaVik.Game.FireForces;
 using VeldaVik.Game.IdleCash;
 using VeldaVik.Game.PowerUps;
 using VeldaVik.Game.Scores;
@@ -30,6 +32,10 @@ namespace VeldaVik.Game.Core
         private ShorteningFormatter shorteningFormatter;
         private Ball ball;
         private IdleCashController idleCashController;
+        private FireAngle fireAngle;
+        private FireForceCalculator fireForceCalculator;
+        private EarthRotator earthRotator;
+        private GameLogic gameLogic;
 
         public IGameStateController GameStateController => EnsureCreated().gameStateController;
         public IGameSaveController GameSaveController => EnsureCreated().gameSaveController;
@@ -43,6 +49,7 @@ namespace VeldaVik.Game.Core
         public IFormatter<float> ShorteningFormatter => EnsureCreated().shorteningFormatter;
         public IBall Ball => EnsureCreated().ball;
         public IIdleCashController IdleCashController => EnsureCreated().idleCashController;
+        public GameLogic GameLogic => EnsureCreated().gameLogic;
 
         private void Awake()
         {
@@ -71,6 +78,11 @@ namespace VeldaVik.Game.Core
             shorteningFormatter = new ShorteningFormatter();
             ball = new Ball();
             idleCashController = new IdleCashController(new SystemTimeProvider(), idleCashPowerUpController, framework);
+            fireAngle = new FireAngle();
+            fireForceCalculator = new FireForceCalculator(fireAngle);
+            earthRotator = new EarthRotator(earthRotationController.Data);
+            gameLogic = new GameLogic(gameStateController, fireAngle, fireForceCalculator, ball, ballPhysicsController,
+                earthRotator, scoreController, framework);
             created = true;
             return this;
         }

@@ -22,5 +22,12 @@ namespace VeldaVik.Game.TimeManagement
             Time.timeScale = TimeScale;
             OnSpeedTriggered?.Invoke(TimeScale > 1f);
         }
+
+        public void ResetTimeScale()
+        {
+            TimeScale = 1f;
+            Time.timeScale = TimeScale;
+            OnSpeedTriggered?.Invoke(false);
+        }
     }
 }
