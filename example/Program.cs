@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using CalsaLio.API;
 using UnityEngine;
 
 namespace Example
@@ -7,8 +8,8 @@ namespace Example
     /// <summary>
     /// The example host: does the engine's part. It builds the scene, runs frames and takes its input
     /// from standard input, one line each: "click NAME" (a click on the active object of that name),
-    /// "tap" (a touch on the screen) and "wait SECONDS" (frames of that much time). At the end of input
-    /// it quits the application.
+    /// "tap" (a touch on the screen), "dev LABEL" (the dev menu's action of that label) and "wait SECONDS"
+    /// (frames of that much time). At the end of input it quits the application.
     /// </summary>
     public static class Program
     {
@@ -27,8 +28,11 @@ namespace Example
                     Click(parts[1].Trim());
                 else if (parts[0] == "tap" && parts.Length == 1)
                     Tap();
-                else if (parts[0] == "wait" && parts.Length == 2)
-                    Wait(float.Parse(parts[1], CultureInfo.InvariantCulture));
+                else if (parts[0] == "dev" && parts.Length == 2)
+                    Dev(parts[1].Trim());
+                else if (parts[0] == "wait" && parts.Length == 2
+                         && float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var seconds))
+                    Wait(seconds);
                 else if (parts[0].Length > 0)
                     Debug.LogWarning("[Host] Unknown input: " + line);
             }
@@ -58,6 +62,19 @@ namespace Example
             Input.SetTouches(new Touch { phase = TouchPhase.Began });
             PlayerLoop.RunFrame(FrameTime);
             Input.SetTouches();
+            PlayerLoop.RunFrame(FrameTime);
+        }
+
+        private static void Dev(string label)
+        {
+            if (!HApi.Development.CustomDevActions.TryGetValue(label, out var action))
+            {
+                Debug.LogWarning("[Host] No dev action " + label);
+                return;
+            }
+
+            Debug.Log("[Host] Dev " + label);
+            action();
             PlayerLoop.RunFrame(FrameTime);
         }
 

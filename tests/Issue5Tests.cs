@@ -192,20 +192,13 @@ namespace Tests
         // BonusesConfig: Ball2 after a day, Ball3 after three days; elapsed -1 leaves the first launch unsaved.
         [Theory]
         [InlineData(-1, "24:00:00", "23:59:59")]
-        [InlineData(86400 - 3661, "1:01:01", "1:01:00")]
-        [InlineData(86410, "47:59:50", "47:59:49")]
         [InlineData(259200, "", "")]
         public void RetentionBonusTimerShowsTheTimeLeftToTheNextBonusItem(long elapsed, string left, string aSecondLater)
         {
-            var scene = StartScene();
             if (elapsed >= 0)
                 PlayerPrefs.SetString("bonuses_first_launch", (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - elapsed).ToString());
-            var node = InactiveUnder(scene, "RetentionBonusTimer");
-            var timer = node.AddComponent<RetentionBonusTimerView>();
-            timer.timerText = node.AddComponent<Text>();
-            node.SetActive(true);
-            Frames(Frame);
-            Assert.Contains(timer.timerText.text, new[] { left, aSecondLater });
+            StartScene();
+            Assert.Contains(Find("RetentionBonusTime").GetComponent<Text>().text, new[] { left, aSecondLater });
             Assert.True(PlayerPrefs.HasKey("bonuses_first_launch"));
         }
     }

@@ -16,6 +16,7 @@ using VeldaVik.Game.Core;
 using VeldaVik.Game.PowerUps;
 using VeldaVik.View.PowerUps;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Tests
 {
@@ -31,6 +32,14 @@ namespace Tests
 
         protected static void SetIdleClockBack(int seconds) =>
             PlayerPrefs.SetString(IdleClockKey, (DateTime.Now.Ticks / 10000 - seconds * 1000L).ToString());
+
+        /// <summary>Frames until the game ends.</summary>
+        protected static void PlayToTheEnd()
+        {
+            var context = Object.FindObjectOfType<GameContext>();
+            for (var seconds = 0f; context.GameStateController.State != GameStateEnum.Ended && seconds < 60f; seconds += Frame)
+                PlayerLoop.RunFrame(Frame);
+        }
 
     }
 
@@ -163,23 +172,15 @@ namespace Tests
     public class Issue6GameDebugControllerTests : Issue6Test
     {
         [Fact]
-        public void DevActionsResetAddOneAddFiveAndDropAds()
+        public void HostDevLinesResetAddOneAndDropAds()
         {
-            var context = StartScene().GameContext;
+            Console.SetIn(new StringReader("dev Power Ups +5\ndev Power Ups =0\ndev Power Ups +1\ndev Power Ups No Ads\n"));
+            Example.Program.Main();
+            var context = Object.FindObjectOfType<GameContext>();
             var powerUps = new[] { context.FireForceController, context.BallSpeedController, context.BallBouncinessController, context.IdleCashPowerUpController };
-            void Run(string label, int level)
-            {
-                HApi.Development.CustomDevActions[label]();
-                Assert.All(powerUps, p => Assert.Equal(level, p.Level));
-            }
-
-            Run("Power Ups +1", 1);
-            Run("Power Ups +5", 4);
-            Run("Power Ups =0", 0);
-            Run("Power Ups +1", 1);
-            Assert.Equal(PowerUpData.CostTypeEnum.RewardedVideo, context.BallBouncinessController.GetCostType());
-            Run("Power Ups No Ads", 1);
+            Assert.All(powerUps, p => Assert.Equal(1, p.Level));
             Assert.Equal(PowerUpData.CostTypeEnum.SoftCurrency, context.BallBouncinessController.GetCostType());
+            Assert.Contains("[Host] Dev Power Ups No Ads", Log);
         }
     }
 

@@ -14,16 +14,6 @@ namespace Tests
 {
     public class Issue9RoundTests : Issue6Test
     {
-        /// <summary>Frames until the game ends; the seconds they took.</summary>
-        protected static float PlayToTheEnd()
-        {
-            var context = Object.FindObjectOfType<GameContext>();
-            var seconds = 0f;
-            for (; context.GameStateController.State != GameStateEnum.Ended && seconds < 60f; seconds += Frame)
-                PlayerLoop.RunFrame(Frame);
-            return seconds;
-        }
-
         [Fact]
         public void TapsStartAimAndThrowAndTheRoundPaysItsScoreWhenTheBallStops()
         {

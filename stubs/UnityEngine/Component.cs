@@ -1,5 +1,7 @@
 // Stand-in for Unity's UnityEngine.Component, Behaviour and MonoBehaviour: enabled state, messages, coroutines.
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -10,6 +12,20 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
+
+        // The components of this object and of those below it, depth first; inactive ones only with includeInactive.
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var found = new List<T>();
+            void Collect(GameObject go)
+            {
+                if (!includeInactive && !go.activeInHierarchy) return;
+                found.AddRange(go.components.OfType<T>());
+                foreach (var child in go.transform.children) Collect(child.gameObject);
+            }
+            Collect(gameObject);
+            return found.ToArray();
+        }
 
         internal override void DestroyNow()
         {

@@ -10,6 +10,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> all = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
         private bool activeSelfValue = true;
+        internal bool keptOnLoad;
 
         public GameObject(string name)
         {

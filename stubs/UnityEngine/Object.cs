@@ -4,11 +4,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum HideFlags
-    {
-        None = 0, HideInHierarchy = 1
-    }
-
     public class Object
     {
         private string nameValue = "";
@@ -23,8 +18,6 @@ namespace UnityEngine
                 else nameValue = value;
             }
         }
-
-        public HideFlags hideFlags { get; set; }
 
         private static bool IsNull(Object o) => (object)o == null || o.destroyed;
 
@@ -58,7 +51,8 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() => destroyed = true;
 
-        public static void DontDestroyOnLoad(Object target) { }
+        // Keeps a root object across scene loads (SceneManager.LoadScene).
+        public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).keptOnLoad = true;
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 

@@ -1,4 +1,5 @@
-// Stand-in for Unity's player loop (stand-in only API): frames, messages by reflection, coroutines, deferred Destroy.
+// Stand-in for Unity's player loop (stand-in only API): frames, messages by reflection, coroutines, deferred Destroy
+// and scene loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,7 +19,7 @@ namespace UnityEngine
         internal static double time, realtime;
         internal static bool InFrame;
 
-        // One frame: Start for behaviours not started, Update, coroutines, then the deferred Destroy calls.
+        // One frame: a pending scene load, Start for behaviours not started, Update, coroutines, then the deferred Destroy calls.
         public static void RunFrame(float seconds)
         {
             Time.frameCount++;
@@ -26,6 +27,7 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
             realtime += seconds;
+            SceneManagement.SceneManager.LoadPending();
             InFrame = true;
             try
             {

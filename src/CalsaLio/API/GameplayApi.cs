@@ -3,11 +3,16 @@ using CalsaLio.Save;
 using CalsaLio.Score;
 using strange.extensions.context.impl;
 using UnityEngine;
+using UnityEngine.Events;
 
 namespace CalsaLio.API
 {
     public class GameplayApi
     {
+        /// <summary>The framework's pause and resume (the bottom bar's buttons).</summary>
+        public event UnityAction OnGamePaused;
+        public event UnityAction OnGameResumed;
+
         public void StartGame()
         {
             HApi.Get<GameStartSignal>().Dispatch();
@@ -23,6 +28,12 @@ namespace CalsaLio.API
         public void SetCurrentScore(int score)
         {
             HApi.Get<IScoreModel>().CurrentScore = score;
+        }
+
+        internal void ListenTo(GamePauseSignal pause, GameResumeSignal resume)
+        {
+            pause.AddListener(() => OnGamePaused?.Invoke());
+            resume.AddListener(() => OnGameResumed?.Invoke());
         }
 
         public T GetCustomSave<T>() where T : new() => HApi.Get<ICustomSaveModel>().GetCustom<T>();

@@ -57,7 +57,7 @@ namespace CalsaLio.API
             injectionBinder.Bind<Core.Signals.GameStartSignal>().ToSingleton();
             injectionBinder.Bind<Core.Signals.GamePauseSignal>().ToSingleton();
             injectionBinder.Bind<Core.Signals.GameResumeSignal>().ToSingleton();
-            injectionBinder.Bind<Core.Signals.GameRestartSignal>().ToSingleton();
+            commandBinder.Bind<Core.Signals.GameRestartSignal>().To<Core.RestartGameCommand>();
             injectionBinder.Bind<Core.Signals.GameContinueSignal>().ToSingleton();
             injectionBinder.Bind<Score.OnCurrentScoreChangeSignal>().ToSingleton();
             injectionBinder.Bind<Score.OnBestScoreChangeSignal>().ToSingleton();
@@ -91,6 +91,8 @@ namespace CalsaLio.API
             base.Launch();
 
             injectionBinder.GetInstance<IWindowModel>().Init();
+            HApi.Gameplay.ListenTo(injectionBinder.GetInstance<Core.Signals.GamePauseSignal>(),
+                injectionBinder.GetInstance<Core.Signals.GameResumeSignal>());
 
             // Start of modules (purchases init)
             injectionBinder.GetInstance<Purchases.API.IPurchasesModel>().Init();

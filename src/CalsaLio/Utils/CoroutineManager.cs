@@ -4,7 +4,7 @@ using UnityEngine;
 namespace CalsaLio.Utils
 {
     /// <summary>
-    /// Runs coroutines for code that is not a MonoBehaviour, on a hidden object that survives
+    /// Runs coroutines for code that is not a MonoBehaviour, on an object of its own that survives
     /// scene loads (made again when it has been destroyed).
     /// </summary>
     public static class CoroutineManager
@@ -16,7 +16,6 @@ namespace CalsaLio.Utils
             if (runner == null)
             {
                 var go = new GameObject("CoroutineManager");
-                go.hideFlags = HideFlags.HideInHierarchy;
                 Object.DontDestroyOnLoad(go);
                 runner = go.AddComponent<Runner>();
             }

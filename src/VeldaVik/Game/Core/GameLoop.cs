@@ -1,3 +1,4 @@
+using CalsaLio.API;
 using CalsaLio.Utils;
 using VeldaVik.Game.TimeManagement;
 using UnityEngine;
@@ -6,7 +7,8 @@ namespace VeldaVik.Game.Core
 {
     /// <summary>
     /// Runs the round each frame: a tap goes to the game logic, then the round takes a step of
-    /// scaled time. When the game ends the time runs at its normal speed again.
+    /// scaled time. The framework's pause stops the time and its resume runs it at the speed-up's
+    /// scale; a new round and the end of the game run it at its normal speed.
     /// </summary>
     public class GameLoop : MonoBehaviour
     {
@@ -19,14 +21,16 @@ namespace VeldaVik.Game.Core
         {
             gameStateController = gameContext.GameStateController;
             gameStateController.OnStateChanged += HandleGameStateChanged;
+            HApi.Gameplay.OnGamePaused += gameStateController.Pause;
+            HApi.Gameplay.OnGameResumed += gameStateController.Unpause;
+            timeConfig.ResetTimeScale();
         }
 
         private void OnDestroy()
         {
-            if (gameStateController != null)
-            {
-                gameStateController.OnStateChanged -= HandleGameStateChanged;
-            }
+            gameStateController.OnStateChanged -= HandleGameStateChanged;
+            HApi.Gameplay.OnGamePaused -= gameStateController.Pause;
+            HApi.Gameplay.OnGameResumed -= gameStateController.Unpause;
         }
 
         private void Update()
@@ -41,9 +45,17 @@ namespace VeldaVik.Game.Core
 
         private void HandleGameStateChanged(GameStateEnum state)
         {
-            if (state == GameStateEnum.Ended)
+            switch (state)
             {
-                timeConfig.ResetTimeScale();
+                case GameStateEnum.Playing:
+                    Time.timeScale = timeConfig.TimeScale;
+                    break;
+                case GameStateEnum.Paused:
+                    Time.timeScale = 0f;
+                    break;
+                case GameStateEnum.Ended:
+                    timeConfig.ResetTimeScale();
+                    break;
             }
         }
     }

@@ -36,7 +36,7 @@ namespace CalsaLio.Economy.Bonuses.Api
 
         public bool IsItemInBonuses(CustomizationID id)
         {
-            return Items.Any(p => p.customizationID.Equals(id));
+            return Items.Any(p => p.customizationID.Equals(id) && p.secondsToClaim > SecondsSinceFirstLaunch());
         }
 
         public int SecondsToNextBonus

@@ -1,5 +1,6 @@
 // Stand-in for StrangeIoC's MediationBinder: when a view wakes, injects it and adds, injects and registers
-// the mediators bound to its type; when it is destroyed, calls OnRemove on them.
+// the mediators bound to its type, after doing the same for its child views not yet registered (inactive
+// ones included); when it is destroyed, calls OnRemove on them.
 
 using System;
 using System.Collections.Generic;
@@ -43,6 +44,14 @@ namespace strange.extensions.mediation.impl
         {
             if (evt == MediationEvent.AWAKE)
             {
+                view.registeredWithContext = true;
+                foreach (var child in ((MonoBehaviour)view).GetComponentsInChildren<View>(true))
+                {
+                    if (!child.registeredWithContext)
+                    {
+                        Trigger(evt, child);
+                    }
+                }
                 injectionBinder.Inject(view);
                 if (!bindings.TryGetValue(view.GetType(), out var binding))
                 {

@@ -1,5 +1,5 @@
-// Stand-in for StrangeIoC's View: a MonoBehaviour that registers with its context on Awake (which injects it
-// and makes its mediators) and unregisters on OnDestroy.
+// Stand-in for StrangeIoC's View: a MonoBehaviour that registers with the context on Awake (which injects it
+// and makes its mediators, unless a parent view's registration did) and unregisters on OnDestroy.
 
 using strange.extensions.context.impl;
 using strange.extensions.mediation.api;
@@ -9,8 +9,6 @@ namespace strange.extensions.mediation.impl
 {
     public class View : MonoBehaviour, IView
     {
-        private Context registeredContext;
-
         public bool requiresContext { get; set; }
 
         public bool registeredWithContext { get; set; }
@@ -19,40 +17,19 @@ namespace strange.extensions.mediation.impl
 
         protected virtual void Awake()
         {
-            if (registeredWithContext)
+            if (!registeredWithContext && Context.firstContext != null)
             {
-                return;
-            }
-            registeredContext = FindContext();
-            if (registeredContext != null)
-            {
-                registeredWithContext = true;
-                registeredContext.AddView(this);
+                Context.firstContext.AddView(this);
             }
         }
 
         protected virtual void OnDestroy()
         {
-            if (registeredContext != null)
+            if (registeredWithContext && Context.firstContext != null)
             {
-                registeredContext.RemoveView(this);
-                registeredContext = null;
+                Context.firstContext.RemoveView(this);
                 registeredWithContext = false;
             }
-        }
-
-        // The context of the nearest ContextView up the parents, else the first context.
-        private Context FindContext()
-        {
-            for (var parent = transform.parent; parent != null; parent = parent.parent)
-            {
-                var contextView = parent.GetComponent<ContextView>();
-                if (contextView != null && contextView.context is Context context)
-                {
-                    return context;
-                }
-            }
-            return Context.firstContext;
         }
     }
 }
