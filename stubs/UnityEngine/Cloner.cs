@@ -2,8 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -15,7 +13,7 @@ namespace UnityEngine
             var root = original.gameObject;
             var pairs = new List<(Component, Component)>();
             var clone = CloneTree(root, map, pairs);
-            foreach (var (from, to) in pairs) CopyFields(from, to, map, 0);
+            foreach (var (from, to) in pairs) CopyFields(from, to, map);
             clone.name = root.name + "(Clone)";
             clone.transform.SetParent(parent, false);
             clone.SetActive(root.activeSelf);
@@ -51,25 +49,24 @@ namespace UnityEngine
         }
 
         // What Unity serializes (JsonUtility.SerializedFields), for stand-in and game types alike.
-        private static void CopyFields(object from, object to, Dictionary<object, object> map, int depth)
+        private static void CopyFields(object from, object to, Dictionary<object, object> map)
         {
             foreach (var f in JsonUtility.SerializedFields(from.GetType()))
             {
-                if (Copyable(f.FieldType)) f.SetValue(to, CopyValue(f.GetValue(from), map, depth));
+                if (Copyable(f.FieldType)) f.SetValue(to, CopyValue(f.GetValue(from), map));
             }
         }
 
         private static bool Copyable(Type t)
         {
-            if (typeof(Delegate).IsAssignableFrom(t)) return false;
             if (t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
-            if (t.IsArray) return t.GetArrayRank() == 1 && !t.GetElementType().IsArray && Copyable(t.GetElementType());
+            if (t.IsArray) return Copyable(t.GetElementType());
             if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Copyable(t.GetGenericArguments()[0]);
             return !t.IsAbstract && !t.IsInterface && t.IsDefined(typeof(SerializableAttribute), false)
                    && !(t.Namespace ?? "").StartsWith("System");
         }
 
-        private static object CopyValue(object v, Dictionary<object, object> map, int depth)
+        private static object CopyValue(object v, Dictionary<object, object> map)
         {
             switch (v)
             {
@@ -81,20 +78,17 @@ namespace UnityEngine
                     return v;
                 case Array a:
                     var array = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
-                    for (int i = 0; i < a.Length; i++) array.SetValue(CopyValue(a.GetValue(i), map, depth), i);
+                    for (int i = 0; i < a.Length; i++) array.SetValue(CopyValue(a.GetValue(i), map), i);
                     return array;
                 case IList list:
                     var copyList = (IList)Activator.CreateInstance(v.GetType());
-                    foreach (var e in list) copyList.Add(CopyValue(e, map, depth));
+                    foreach (var e in list) copyList.Add(CopyValue(e, map));
                     return copyList;
             }
             var type = v.GetType();
             if (type.IsPrimitive || type.IsEnum || !type.IsDefined(typeof(SerializableAttribute), false)) return v;
-            if (depth >= 10) return type.IsValueType ? v : null;
-            var copy = type.IsValueType || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
-                ? Activator.CreateInstance(type, true)
-                : RuntimeHelpers.GetUninitializedObject(type);
-            CopyFields(v, copy, map, depth + 1);
+            var copy = Activator.CreateInstance(type, true);
+            CopyFields(v, copy, map);
             return copy;
         }
     }
