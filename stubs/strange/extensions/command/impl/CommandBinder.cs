@@ -57,14 +57,8 @@ namespace strange.extensions.command.impl
                     }
                 }
                 var command = (Command)Activator.CreateInstance(commandType);
-                try
-                {
-                    injectionBinder.Inject(command);
-                }
-                finally
-                {
-                    bound.ForEach(injectionBinder.Unbind);
-                }
+                injectionBinder.Inject(command);
+                bound.ForEach(injectionBinder.Unbind);
                 command.Execute();
             }
         }

@@ -79,11 +79,6 @@ namespace strange.extensions.injector.impl
                 var field = member as FieldInfo;
                 var property = member as PropertyInfo;
                 var type = field != null ? field.FieldType : property.PropertyType;
-                if (GetBinding(type) == null)
-                {
-                    throw new InjectionException(
-                        "No binding for " + type.FullName + ", needed by [Inject] " + member.Name + " of " + target.GetType().FullName);
-                }
                 var value = GetInstance(type);
                 if (field != null)
                 {
