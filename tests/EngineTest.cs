@@ -29,7 +29,6 @@ namespace Tests
             Environment.SetEnvironmentVariable("UNITY_IDENTIFIER", null);
             PlayerLoop.Reset();
             StandInStore.Reset();
-            global::Firebase.FirebaseApp.ResetAll();
             // Static state of the program that a process keeps between scenes.
             ClearStatic(typeof(PurchasesModel), "storeController", "storeExtensionProvider");
             ClearStatic(typeof(HFirebaseApp), "instance");

@@ -19,14 +19,9 @@ namespace Firebase
         internal Auth.FirebaseAuth auth;
         internal Database.FirebaseDatabase database;
 
-        private FirebaseApp(AppOptions options, string name)
+        private FirebaseApp()
         {
-            Options = options;
-            Name = name;
         }
-
-        public string Name { get; }
-        public AppOptions Options { get; }
 
         public static FirebaseApp GetInstance(string name)
         {
@@ -35,13 +30,7 @@ namespace Firebase
 
         public static FirebaseApp Create(AppOptions options, string name)
         {
-            return apps[name] = new FirebaseApp(options, name);
-        }
-
-        // Stand-in only: forgets every app (tests create the app once per test).
-        public static void ResetAll()
-        {
-            apps.Clear();
+            return apps[name] = new FirebaseApp();
         }
     }
 }
@@ -59,8 +48,6 @@ namespace Firebase.Auth
 
         public static FirebaseAuth GetAuth(FirebaseApp app)
         {
-            if (app == null)
-                throw new ArgumentNullException(nameof(app));
             return app.auth ?? (app.auth = new FirebaseAuth(app));
         }
 
@@ -76,18 +63,13 @@ namespace Firebase.Database
 {
     public sealed class FirebaseDatabase
     {
-        private FirebaseDatabase(FirebaseApp app)
+        private FirebaseDatabase()
         {
-            App = app;
         }
-
-        public FirebaseApp App { get; }
 
         public static FirebaseDatabase GetInstance(FirebaseApp app)
         {
-            if (app == null)
-                throw new ArgumentNullException(nameof(app));
-            return app.database ?? (app.database = new FirebaseDatabase(app));
+            return app.database ?? (app.database = new FirebaseDatabase());
         }
     }
 }

@@ -35,15 +35,8 @@ namespace UnityEngine.Purchasing.Security
         {
             if (!StandInStore.Paid)
                 throw new IAPSecurityException("The stand-in store answers unpaid: receipt rejected.");
-            try
-            {
-                var fields = JsonConvert.DeserializeObject<Dictionary<string, string>>(unityIAPReceipt);
-                return new IPurchaseReceipt[] { new Receipt { productID = fields["Payload"], transactionID = fields["TransactionID"] } };
-            }
-            catch (Exception e)
-            {
-                throw new IAPSecurityException("Malformed receipt: " + e.Message);
-            }
+            var fields = JsonConvert.DeserializeObject<Dictionary<string, string>>(unityIAPReceipt);
+            return new IPurchaseReceipt[] { new Receipt { productID = fields["Payload"], transactionID = fields["TransactionID"] } };
         }
     }
 
