@@ -49,9 +49,7 @@ namespace DG.Tweening
             {
                 if (tween.killed)
                     continue;
-                if (tween.TargetDestroyed())
-                    tween.Kill();
-                else if (tween.playing)
+                if (tween.playing)
                     tween.Advance(tween.unscaled ? Time.unscaledDeltaTime : Time.deltaTime);
             }
         }

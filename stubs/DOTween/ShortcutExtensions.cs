@@ -45,7 +45,7 @@ namespace DG.Tweening
             });
 
         // A swing towards start + punch that dies out, so the punch ends at the start scale.
-        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato = 10) =>
+        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato) =>
             To(target, duration, () =>
             {
                 Vector3 start = target.localScale;

@@ -35,7 +35,7 @@ namespace DG.Tweening
         internal TweenCallback onStart, onComplete;
 
         public float Duration(bool includeLoops = true) =>
-            !includeLoops ? length : loops < 0 ? float.PositiveInfinity : length * loops;
+            loops < 0 ? float.PositiveInfinity : length * loops;
 
         internal void SetPlaying(bool value)
         {
@@ -88,8 +88,6 @@ namespace DG.Tweening
         }
 
         internal abstract void Render(float position);
-
-        internal virtual bool TargetDestroyed() => target is UnityEngine.Object o && o == null;
     }
 
     public sealed class Tweener : Tween
@@ -193,8 +191,6 @@ namespace DG.Tweening
                     item.done = item.tween.Goto(position - item.at);
             }
         }
-
-        internal override bool TargetDestroyed() => items.Exists(i => i.tween.TargetDestroyed());
     }
 
     public static class TweenSettingsExtensions

@@ -5,7 +5,7 @@ namespace UnityEngine
     {
         public bool isStopped { get; private set; }
 
-        public void Stop(bool withChildren = true)
+        public void Stop(bool withChildren)
         {
             isStopped = true;
             if (!withChildren)
