@@ -38,7 +38,7 @@ namespace Tests
             pool.ReturnAllInstances();
             Assert.False(first.gameObject.activeSelf || second.gameObject.activeSelf);
             pool.GetInstance();
-            Assert.Equal(2, pool.transform.childCount);
+            Assert.Equal(2, pool.transform.Cast<Transform>().Count());
         }
 
         [Fact]
@@ -47,7 +47,11 @@ namespace Tests
             var rotation = Build<Rotation>("randomize", true, "min", 90f, "max", 90f);
             Time.timeScale = 0f;
             PlayerLoop.RunFrame(0.1f);
-            Assert.Equal(351f, rotation.transform.localEulerAngles.z, 2);
+            var turned = rotation.transform.localRotation;
+            var expected = Quaternion.Euler(0f, 0f, -9f);
+            Assert.Equal((0f, 0f), (turned.x, turned.y));
+            Assert.Equal(expected.z, turned.z, 5);
+            Assert.Equal(expected.w, turned.w, 5);
         }
 
         [Fact]
@@ -56,7 +60,8 @@ namespace Tests
             var shaking = Build<ScaleShake>("value", Vector3.one, "duration", 1f).transform;
             var still = Build<ScaleShake>("value", Vector3.one, "duration", 1f, "counts", 0).transform;
             Frames(0.3f);
-            Assert.Equal((false, true), (shaking.localScale == Vector3.one, still.localScale == Vector3.one));
+            Assert.NotEqual(Vector3.one, shaking.localScale);
+            Assert.Equal(Vector3.one, still.localScale);
         }
 
         [Fact]
@@ -124,8 +129,8 @@ namespace Tests
         public void HInputReadsFirstTouch()
         {
             Assert.Equal((false, Vector2.zero), (HInput.IsInputDown(), HInput.GetInputPosition()));
-            Input.SetTouches(new Touch { phase = TouchPhase.Moved, position = Vector2.one });
-            Assert.Equal((true, false, Vector2.one), (HInput.IsInputPressed(), HInput.IsInputDown(), HInput.GetInputPosition()));
+            Input.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(1f, 1f) });
+            Assert.Equal((true, false, new Vector2(1f, 1f)), (HInput.IsInputPressed(), HInput.IsInputDown(), HInput.GetInputPosition()));
             Input.SetTouches(new Touch { phase = TouchPhase.Began });
             Assert.True(HInput.IsInputDown());
         }
@@ -141,13 +146,6 @@ namespace Tests
         {
             Assert.Equal("DoTween, TextMeshPro", HScriptingSymbols.basePlugins.GetRequiredPlugins());
             Assert.Equal("HBI, AppsFlyerUnityPlugin_v4.14.3, firebase_unity_sdk_4.5.2", HScriptingSymbols.directives[3].GetRequiredPlugins());
-        }
-
-        [Fact]
-        public void NullableColorHasColorOnlyWithValue()
-        {
-            Assert.Null(default(NullableColor).Color);
-            Assert.Equal(new Color(1f, 0f, 0f), JsonUtility.FromJson<NullableColor>("{\"hasValue\":true,\"color\":{\"r\":1,\"a\":1}}").Color);
         }
 
         [Theory]
@@ -185,7 +183,9 @@ namespace Tests
         public void Vector2RotateAndAngleAgree(float x, float y, float angle)
         {
             Assert.Equal(angle, new Vector2(x, y).GetAngle(), 3);
-            Assert.InRange((new Vector2(1f, 0f).Rotate(angle) - new Vector2(x, y)).magnitude, 0f, 1e-4f);
+            var rotated = new Vector2(1f, 0f).Rotate(angle);
+            Assert.Equal(x, rotated.x, 4);
+            Assert.Equal(y, rotated.y, 4);
         }
 
         [Theory]

@@ -9,6 +9,7 @@ using CalsaLio.Config;
 using CalsaLio.Firebase;
 using CalsaLio.Quit;
 using CalsaLio.Utils;
+using CalsaLio.Utils.Extensions;
 using CalsaLio.Utils.PlayerPrefs;
 using CalsaLio.Windows;
 using CalsaLio.Windows.Factory;
@@ -24,6 +25,12 @@ namespace Tests
     {
         private static IWindowModel Model => Get<IWindowModel>();
         private static Image Backdrop => Find("WindowFade").GetComponent<Image>();
+
+        private static void AssertBackdropRightUnder(Window window)
+        {
+            var siblings = window.transform.parent.Cast<Transform>().ToList();
+            Assert.Equal(siblings.IndexOf(window.transform) - 1, siblings.IndexOf(Backdrop.transform));
+        }
 
         private static T Open<T>() where T : Window
         {
@@ -49,7 +56,7 @@ namespace Tests
 
             Assert.Same(window, Model.GetTop());
             Assert.Equal(new[] { "Title", "Message", "Ok" },
-                new[] { "Title", "Message", "InfoCloseButton/ButtonText" }.Select(n => window.transform.Find(n).GetComponent<Text>().text));
+                new[] { "Title", "Message", "ButtonText" }.Select(n => window.transform.FindDeepChild(n).GetComponent<Text>().text));
             Assert.True(Backdrop.enabled);
             Assert.Equal(alpha, Backdrop.color.a, 3);
             Assert.Equal(blockInput, Backdrop.raycastTarget);
@@ -66,13 +73,13 @@ namespace Tests
             var first = Open<InfoWindow>();
             var quit = Open<QuitWindow>();
             var second = Open<InfoWindow>();
-            Assert.Equal(second.transform.GetSiblingIndex() - 1, Backdrop.transform.GetSiblingIndex());
+            AssertBackdropRightUnder(second);
 
             Model.Hide<InfoWindow>();
             Frames(Frame);
             Assert.Same(quit, Model.GetTop());
             Assert.True(first == null && second == null);
-            Assert.Equal(quit.transform.GetSiblingIndex() - 1, Backdrop.transform.GetSiblingIndex());
+            AssertBackdropRightUnder(quit);
 
             Model.HideTopWindow();
             Frames(Frame);

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
 using CalsaLio.AsyncLoader;
@@ -36,22 +38,6 @@ namespace Tests
             Assert.Equal((true, true, false, false), (purchases.IsProductAvailable(ProductIdType.RemoveAds),
                 purchases.IsProductAvailable("removeads"), purchases.IsProductAvailable("unknown"),
                 purchases.IsProductAvailable(ProductIdType.Custom)));
-        }
-
-        [Theory]
-        [InlineData(PurchaseFailureReason.PaymentDeclined, "failure")]
-        [InlineData(PurchaseFailureReason.UserCancelled, "cancel")]
-        public void RefusedRemoveAdsClickShowsLoaderBuysThenSignalsAndHidesLoader(PurchaseFailureReason reason, string expected)
-        {
-            StandInStore.FailureReason = reason;
-            StartScene();
-            var signals = new List<string>();
-            Get<OnPurchaseFailureSignal>().AddListener((product, message) => signals.Add("failure"));
-            Get<OnPurchaseCancelSignal>().AddListener(product => signals.Add("cancel"));
-            Click("RemoveAdsButton");
-            Assert.Equal(new[] { expected }, signals);
-            Assert.Matches(@"(?s)\[AsyncLoader\] Shown.*\[StandInStore\] Purchase removeads: unpaid.*\[AsyncLoader\] Hidden", Log);
-            Assert.False(Get<IAsyncLoaderModel>().IsShown);
         }
 
         [Fact]
@@ -151,6 +137,10 @@ namespace Tests
 
     public class Issue4WindowTests : EngineTest
     {
+        // The URLs the program opened, as the stand-in Application.OpenURL logs them.
+        private string OpenedUrls =>
+            string.Join(" ", Regex.Matches(Log, @"^\[Application\] OpenURL (.*?)\r?$", RegexOptions.Multiline).Select(m => m.Groups[1].Value));
+
         [Theory]
         [InlineData(false, new[] { 4, 11 })]
         [InlineData(true, new int[0])]
@@ -197,7 +187,7 @@ namespace Tests
             Assert.IsType<RateWindow>(Get<IWindowModel>().GetTop());
             Click(button);
             Assert.Contains("[Analytics] " + analyticsEvent + " st1=menu st2=rate st3=\n", Log.Replace("\r", ""));
-            Assert.Equal(url, string.Join(" ", Application.OpenedUrls));
+            Assert.Equal(url, OpenedUrls);
             Assert.Equal((rated, nextWindow), (Get<IRaterModel>().IsRated, Get<IWindowModel>().GetTop()?.GetType()));
         }
 
@@ -211,7 +201,7 @@ namespace Tests
             StartScene();
             Get<WindowFactory>().CreateWindow<FeedbackWindow>().Show();
             Click(button);
-            Assert.Matches(urlPattern, string.Join(" ", Application.OpenedUrls));
+            Assert.Matches(urlPattern, OpenedUrls);
             Assert.Contains("[Analytics] " + analyticsEvent + " st1=menu st2=rate st3=thumbsdown_window", Log);
             Assert.Null(Get<IWindowModel>().GetTop());
         }

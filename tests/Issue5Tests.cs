@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using AdNetwork;
+using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
 using CalsaLio.AsyncLoader;
@@ -94,10 +94,10 @@ namespace Tests
             ShowState(state);
             var dispatched = 0;
             SignalOf(expected).AddListener(() => dispatched++);
-            var adsShown = RewardedAds.ShownCount;
+            var logged = Log.Length;
             Click(button + "Button");
             Assert.Equal(1, dispatched);
-            Assert.Equal(button == "Continue" ? 1 : 0, RewardedAds.ShownCount - adsShown);
+            Assert.Equal(button == "Continue" ? 1 : 0, Regex.Matches(Log.Substring(logged), @"\[AdNetwork\] Rewarded ad shown").Count);
         }
 
         [Theory]

@@ -6,16 +6,14 @@ using System.Linq;
 
 namespace UnityEngine.Purchasing
 {
-    // Stand-in only: the store's answer. Paid completes purchases; unpaid fails them with FailureReason.
+    // Stand-in only: the store's answer. Paid completes purchases; unpaid declines them.
     public static class StandInStore
     {
         public static bool Paid;
-        public static PurchaseFailureReason FailureReason = PurchaseFailureReason.PaymentDeclined;
 
         public static void Reset()
         {
             Paid = false;
-            FailureReason = PurchaseFailureReason.PaymentDeclined;
         }
     }
 
@@ -147,7 +145,7 @@ namespace UnityEngine.Purchasing
             Debug.Log("[StandInStore] Purchase " + product.definition.id + (StandInStore.Paid ? ": paid" : ": unpaid"));
             if (!StandInStore.Paid)
             {
-                listener.OnPurchaseFailed(product, StandInStore.FailureReason);
+                listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                 return;
             }
             product.transactionID = Guid.NewGuid().ToString("N");

@@ -1,6 +1,5 @@
 // Stand-in for Unity's Application, RuntimePlatform and Debug: settings from environment variables, log to stdout.
 using System;
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine
@@ -13,7 +12,6 @@ namespace UnityEngine
     public static class Application
     {
         // Recorded for the host and tests (stand-in only).
-        public static readonly List<string> OpenedUrls = new List<string>();
         public static bool QuitRequested;
 
         private static string Env(string name, string fallback)
@@ -42,7 +40,6 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             Debug.Log("[Application] OpenURL " + url);
-            OpenedUrls.Add(url);
         }
 
         public static void Quit()

@@ -76,7 +76,6 @@ namespace UnityEngine
             Time.deltaTime = Time.unscaledDeltaTime = 0f;
             Time.timeScale = 1f;
             Time.frameCount = 0;
-            Application.OpenedUrls.Clear();
             Application.QuitRequested = false;
             Input.SetTouches();
             PlayerPrefs.DropCache();

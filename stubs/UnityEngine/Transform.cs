@@ -17,8 +17,6 @@ namespace UnityEngine
         public Quaternion localRotation { get; set; } = Quaternion.identity;
         public Vector3 localScale { get; set; } = Vector3.one;
 
-        public Vector3 localEulerAngles => localRotation.eulerAngles;
-
         public Transform parent => parentValue;
 
         public void SetParent(Transform p) => SetParent(p, true);
@@ -39,25 +37,12 @@ namespace UnityEngine
             if (was != gameObject.activeInHierarchy) gameObject.Propagate(!was);
         }
 
-        public int childCount => children.Count;
-
         public Transform GetChild(int index) => children[index];
 
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
-        // Direct children by name; "a/b" walks down a path.
-        public Transform Find(string n)
-        {
-            Transform current = this;
-            foreach (var part in n.Split('/'))
-            {
-                current = current.children.Find(c => c.name == part);
-                if (current == null) return null;
-            }
-            return current;
-        }
-
-        public int GetSiblingIndex() => parentValue == null ? 0 : parentValue.children.IndexOf(this);
+        // Direct children by name.
+        public Transform Find(string n) => children.Find(c => c.name == n);
 
         public void SetSiblingIndex(int index)
         {
