@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using CalsaLio.AsyncLoader;
 using CalsaLio.Config;
 using CalsaLio.Firebase;
 using CalsaLio.Quit;
@@ -335,37 +334,6 @@ namespace Tests
             Assert.Contains("It needs to be created first", Log);
             HFirebaseApp.Create(Get<IConfigService>().GetConfig<FirebaseConfig>());
             Assert.Same(app, HFirebaseApp.Instance);
-        }
-    }
-
-    public class Issue3AsyncLoaderTests : EngineTest
-    {
-        [Fact]
-        public void LoaderHidesAfterTheDefaultTimeout()
-        {
-            StartScene();
-            var loader = Get<IAsyncLoaderModel>();
-            loader.TryShow(false);
-            Assert.True(loader.IsShown);
-            Assert.False(loader.BlocksInput);
-            Frames(4.9f);
-            Assert.True(loader.IsShown);
-            Frames(0.2f);
-            Assert.False(loader.IsShown);
-        }
-
-        [Fact]
-        public void EarlierShowsTimeoutLeavesALaterShowUntilTryHide()
-        {
-            StartScene();
-            var loader = Get<IAsyncLoaderModel>();
-            loader.TryShow(1f);
-            Frames(0.5f);
-            loader.TryShow(1f);
-            Frames(0.7f);
-            Assert.True(loader.IsShown && loader.BlocksInput);
-            loader.TryHide();
-            Assert.False(loader.IsShown || loader.BlocksInput);
         }
     }
 

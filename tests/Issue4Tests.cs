@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
-using CalsaLio.AsyncLoader;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
 using CalsaLio.Feedback.API;
@@ -30,6 +29,9 @@ namespace Tests
 {
     public class Issue4PurchaseTests : EngineTest
     {
+        // Whether the loader shows, as the program logs it: shown since its last hide.
+        internal static bool LoaderShown(string log) => log.LastIndexOf("[AsyncLoader] Shown") > log.LastIndexOf("[AsyncLoader] Hidden");
+
         [Fact]
         public void InitListsTheConfigProductsThroughTheStore()
         {
@@ -54,7 +56,7 @@ namespace Tests
             Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
             Assert.True(Get<IRestorablePurchasesStateModel>().AreAllRestorablesApplied());
             Assert.Null(Find("RemoveAdsButton"));
-            Assert.False(Get<IAsyncLoaderModel>().IsShown);
+            Assert.False(LoaderShown(Log));
         }
 
         // The stand-in store never completes with a bad receipt, so the store's completion callback is
@@ -97,7 +99,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("UNITY_PLATFORM", "IPhonePlayer");
             StartScene();
             Click("RestorePurchasesButton");
-            Assert.True(Get<IAsyncLoaderModel>().IsShown);
+            Assert.True(LoaderShown(Log));
             Get<IRestorablePurchasesStateModel>().SavePurchase(ProductsConfig.GetProductInfo(ProductIdType.RemoveAds));
             Click("RestorePurchasesButton");
             Assert.Single(Log.Split('\n'), line => line.Contains("RestorePurchases started"));
@@ -129,7 +131,7 @@ namespace Tests
             Console.SetIn(new StringReader("click RemoveAdsButton\nwait 1\n"));
             Example.Program.Main();
             Assert.Matches(@"(?s)\[Host\] Click RemoveAdsButton.*\[AsyncLoader\] Shown.*Purchase removeads: unpaid.*OnPurchaseFailed: PaymentDeclined.*\[AsyncLoader\] Hidden", Log);
-            Assert.False(Get<IAsyncLoaderModel>().IsShown);
+            Assert.False(LoaderShown(Log));
         }
 
         private static ProductsConfig ProductsConfig => Get<IConfigService>().GetConfig<ProductsConfig>();
@@ -171,7 +173,7 @@ namespace Tests
             StartScene();
             for (var game = 0; game < 4; game++)
                 Get<GameEndSignal>().Dispatch();
-            Assert.True(Get<IAsyncLoaderModel>().IsShown);
+            Assert.True(Issue4PurchaseTests.LoaderShown(Log));
             Assert.Null(Get<IWindowModel>().GetTop());
         }
 

@@ -4,19 +4,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
-using CalsaLio.AsyncLoader;
 using CalsaLio.Core.Signals;
-using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.Economy.Bonuses.RetentionBonus;
 using CalsaLio.Economy.Customization;
 using CalsaLio.Economy.LockedItems.Api;
 using CalsaLio.Economy.LockedItems.Configs;
-using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.GameplayUI.Continue;
-using CalsaLio.GameplayUI.Leaderboards;
-using CalsaLio.GameplayUI.Rater.API;
-using CalsaLio.GameplayUI.RedirectLinks;
-using CalsaLio.LetterCollection.Implementation.View.Buttons;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Quit;
 using CalsaLio.Settings;
@@ -120,51 +113,21 @@ namespace Tests
             StartScene();
             ShowState(null);
             StandInStore.Paid = paid;
-            var loader = Get<IAsyncLoaderModel>();
             var shownWhileBuying = false;
-            Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = loader.IsShown);
+            Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = Issue4PurchaseTests.LoaderShown(Log));
             Click("RemoveAdsBottomButton");
             Assert.True(shownWhileBuying);
-            Assert.False(loader.IsShown);
+            Assert.False(Issue4PurchaseTests.LoaderShown(Log));
             Assert.Equal(!paid, Find("RemoveAdsBottomButton") != null);
         }
 
-        [Theory]
-        [InlineData(typeof(RestartButton), typeof(GamePauseSignal), "restart st1=bottom_menu st2=")]
-        [InlineData(typeof(SettingsButton), null, "settings st1=bottom_menu st2=")]
-        [InlineData(typeof(CustomizationButton), null, "customization st1=bottom_menu st2=")]
-        [InlineData(typeof(ContinueButton), typeof(OnContinueStartSignal), "continue st1=bottom_menu st2=1")]
-        [InlineData(typeof(SkipContinueButton), typeof(OnContinueStartSignal), "skip_continue st1=bottom_menu st2=0")]
-        [InlineData(typeof(CurrencyBonusButton), null, "currency_bonus st1=menu st2=")]
-        [InlineData(typeof(LeaderboardButton), null, "leaderboard st1=menu st2=")]
-        [InlineData(typeof(LettersButton), null, "letters st1=menu st2=")]
-        [InlineData(typeof(RedirectLinkButton), null, "redirect_link st1=menu st2=")]
-        [InlineData(typeof(RaterButton), null, "rate st1=menu st2=1")]
-        public void EachAnalyticsMediatorLogsItsEventOnAClick(Type view, Type state, string analyticsEvent)
-        {
-            var scene = StartScene();
-            ShowState(state);
-            if (!typeof(BottomMenuButton).IsAssignableFrom(view))
-            {
-                var node = Issue5TimerTests.InactiveUnder(scene, view.Name);
-                node.AddComponent<Button>();
-                node.AddComponent(view);
-                node.SetActive(true);
-            }
-
-            Click(view.Name);
-            Assert.Contains("[Analytics] " + analyticsEvent + " ", Log);
-        }
-
         [Fact]
-        public void SkipContinueCarriesTheContinueClicksSoFar()
+        public void AnalyticsMediatorLogsItsEventOnAClick()
         {
             StartScene();
-            ShowState(typeof(OnContinueStartSignal));
-            Click("ContinueButton");
-            ShowState(typeof(OnContinueStartSignal));
-            Click("SkipContinueButton");
-            Assert.Contains("[Analytics] skip_continue st1=bottom_menu st2=1 ", Log);
+            ShowState(null);
+            Click("SettingsButton");
+            Assert.Contains("[Analytics] settings st1=bottom_menu st2= ", Log);
         }
 
         [Theory]

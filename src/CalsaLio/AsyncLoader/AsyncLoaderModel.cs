@@ -10,9 +10,7 @@ namespace CalsaLio.AsyncLoader
 
         // Counts the shows, so the timeout of an earlier show does not hide a later one.
         private int showId;
-
-        public bool IsShown { get; private set; }
-        public bool BlocksInput { get; private set; }
+        private bool isShown;
 
         public void TryShow(float timeout) => Show(timeout, true);
 
@@ -20,17 +18,15 @@ namespace CalsaLio.AsyncLoader
 
         public void TryHide()
         {
-            if (!IsShown)
+            if (!isShown)
                 return;
-            IsShown = false;
-            BlocksInput = false;
+            isShown = false;
             Debug.Log("[AsyncLoader] Hidden.");
         }
 
         private void Show(float timeout, bool blockInput)
         {
-            IsShown = true;
-            BlocksInput = blockInput;
+            isShown = true;
             showId++;
             Debug.LogFormat("[AsyncLoader] Shown (blocks input: {0}, timeout {1}s).", blockInput, timeout);
             CoroutineManager.StartCoroutine(HideAfter(timeout, showId));

@@ -3,10 +3,6 @@ namespace CalsaLio.AsyncLoader
     /// <summary>A loader that blocks the screen while something runs in the background.</summary>
     public interface IAsyncLoaderModel
     {
-        bool IsShown { get; }
-        /// <summary>Whether the shown loader blocks input.</summary>
-        bool BlocksInput { get; }
-
         /// <summary>Shows a blocking loader that hides itself after timeout seconds (realtime).</summary>
         void TryShow(float timeout);
         /// <summary>Shows the loader for the default timeout; blockInput false lets input through.</summary>

@@ -11,7 +11,7 @@ namespace CalsaLio.Config
 
         public T GetConfig<T>() where T : AbstractConfig
         {
-            if (configs.TryGetValue(typeof(T), out var cached) && cached != null)
+            if (configs.TryGetValue(typeof(T), out var cached))
                 return (T)cached;
 
             var config = Resources.Load<T>(typeof(T).Name);

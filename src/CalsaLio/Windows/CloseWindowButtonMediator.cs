@@ -21,7 +21,6 @@ namespace CalsaLio.Windows
                     return;
                 }
             }
-            Debug.LogWarning("[Window] Close button is not inside a window: " + name);
         }
     }
 }

@@ -1,5 +1,3 @@
-using CalsaLio.Analytics.Models;
-
 namespace CalsaLio.Analytics.Mediators
 {
     public class RestartButtonAnalyticsMediator : ClickAnalyticsMediatorBase
@@ -32,33 +30,18 @@ namespace CalsaLio.Analytics.Mediators
         protected override void OnClick() { LogEvent("redirect_link", "menu"); }
     }
 
-    /// <summary>Logs the continue click with how many times the player chose to continue so far.</summary>
     public class ContinueAnalyticsMediator : ClickAnalyticsMediatorBase
     {
-        [Inject] private ContinueAnalyticsModel model;
-
-        protected override void OnClick()
-        {
-            model.ContinueClicks++;
-            LogEvent("continue", "bottom_menu", model.ContinueClicks.ToString());
-        }
+        protected override void OnClick() { LogEvent("continue", "bottom_menu"); }
     }
 
     public class SkipContinueAnalyticsMediator : ClickAnalyticsMediatorBase
     {
-        [Inject] private ContinueAnalyticsModel model;
-
-        protected override void OnClick() { LogEvent("skip_continue", "bottom_menu", model.ContinueClicks.ToString()); }
+        protected override void OnClick() { LogEvent("skip_continue", "bottom_menu"); }
     }
 
     public class RateButtonAnalyticsMediator : ClickAnalyticsMediatorBase
     {
-        [Inject] private RateButtonAnalyticsModel model;
-
-        protected override void OnClick()
-        {
-            model.Clicks++;
-            LogEvent("rate", "menu", model.Clicks.ToString());
-        }
+        protected override void OnClick() { LogEvent("rate", "menu"); }
     }
 }

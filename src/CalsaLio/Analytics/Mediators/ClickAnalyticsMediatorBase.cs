@@ -8,9 +8,9 @@ namespace CalsaLio.Analytics.Mediators
         [Inject] protected IAnalyticsService analytics;
         [Inject] protected AnalyticsEventFactory factory;
 
-        protected void LogEvent(string eventName, string place, string detail = "")
+        protected void LogEvent(string eventName, string place)
         {
-            analytics.LogEvent(factory.CreateEvent(eventName).ST1(place).ST2(detail));
+            analytics.LogEvent(factory.CreateEvent(eventName).ST1(place));
         }
     }
 }

@@ -8,10 +8,6 @@ namespace CalsaLio.Statistics.Implementation
         private const string KEY = "CalsaLio.Statistics.Lifetime.";
 
         private readonly IntPP gamesPlayed = new IntPP(KEY + "gamesPlayed");
-        private readonly IntPP sessionsCount = new IntPP(KEY + "sessionsCount");
-        private readonly IntPP tapsCount = new IntPP(KEY + "tapsCount");
-        private readonly IntPP adsDisplayedCount = new IntPP(KEY + "adsDisplayedCount");
-        private readonly IntPP currentLevel = new IntPP(KEY + "currentLevel");
 
         public int GamesPlayed
         {
@@ -19,28 +15,12 @@ namespace CalsaLio.Statistics.Implementation
             set { gamesPlayed.Value = value; }
         }
 
-        public int SessionsCount
-        {
-            get { return sessionsCount.Value; }
-            set { sessionsCount.Value = value; }
-        }
+        public int SessionsCount { get; set; }
 
-        public uint TapsCount
-        {
-            get { return unchecked((uint)tapsCount.Value); }
-            set { tapsCount.Value = unchecked((int)value); }
-        }
+        public uint TapsCount { get; set; }
 
-        public int AdsDisplayedCount
-        {
-            get { return adsDisplayedCount.Value; }
-            set { adsDisplayedCount.Value = value; }
-        }
+        public int AdsDisplayedCount { get; set; }
 
-        public int CurrentLevel
-        {
-            get { return currentLevel.Value; }
-            set { currentLevel.Value = value; }
-        }
+        public int CurrentLevel { get; set; }
     }
 }

@@ -13,8 +13,7 @@ namespace CalsaLio.Strange.Audio
         protected override void OnClick()
         {
             var config = configService.GetConfig<ButtonSoundConfig>();
-            if (config != null && config.clickSound != null)
-                HApi.Gameplay.PlaySfx(config.clickSound);
+            HApi.Gameplay.PlaySfx(config.clickSound);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace CalsaLio.Economy.Bonuses.Api
                     config = configService.GetConfig<BonusesConfig>();
                 }
 
-                return config != null ? config.Items : new List<ItemBonusData>();
+                return config.Items;
             }
         }
 

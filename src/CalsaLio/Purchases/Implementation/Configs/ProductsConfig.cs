@@ -11,7 +11,7 @@ namespace CalsaLio.Purchases.Implementation.Configs
 
         public ProductInfo GetProductInfo(ProductIdType idType)
         {
-            return products == null ? null : products.Find(product => product.idType == idType);
+            return products.Find(product => product.idType == idType);
         }
 
         /// <summary>
@@ -19,7 +19,7 @@ namespace CalsaLio.Purchases.Implementation.Configs
         /// </summary>
         public ProductInfo GetProductInfo(string id)
         {
-            return products == null ? null : products.Find(product => product.ShopId == id);
+            return products.Find(product => product.ShopId == id);
         }
     }
 }
