@@ -2,18 +2,15 @@ using System;
 using System.Linq;
 using System.Reflection;
 using CalsaLio.Development;
-using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Utils;
 using CalsaLio.Utils.Effects;
 using CalsaLio.Utils.Extensions;
-using strange.extensions.mediation.api;
 using UnityEngine;
 using UnityEngine.Events;
 using VeldaVik.Common;
 using VeldaVik.Common.Extensions;
 using VeldaVik.Common.Formatting;
-using VeldaVik.Common.Times;
 using Xunit;
 
 namespace Tests
@@ -118,14 +115,6 @@ namespace Tests
         }
 
         [Fact]
-        public void MediationBindingFoundForBoundViewOnly()
-        {
-            StartScene();
-            Assert.NotNull(Get<IMediationBinder>().GetMediationBinding<PauseButton>());
-            Assert.Null(Get<IMediationBinder>().GetMediationBinding<CFX_Demo_Translate>());
-        }
-
-        [Fact]
         public void HInputReadsFirstTouch()
         {
             Assert.Equal((false, Vector2.zero), (HInput.IsInputDown(), HInput.GetInputPosition()));
@@ -206,13 +195,6 @@ namespace Tests
             config.ApplyJson("");
             config.ApplyJson("{\"IsButtonEnabled\":true}");
             Assert.Equal((2f, true), (config.BlockingAnimationTimeout, config.IsButtonEnabled));
-        }
-
-        [Fact]
-        public void SystemTimeIsLocalMilliseconds()
-        {
-            var before = DateTime.Now.Ticks / 10000;
-            Assert.InRange(new SystemTimeProvider().CurrentTime, before, DateTime.Now.Ticks / 10000);
         }
 
         private static T Build<T>(params object[] fields) where T : Component

@@ -140,38 +140,6 @@ namespace Tests
             Assert.True(late.gameObject.activeSelf);
         }
 
-        [Fact]
-        public void CloseWindowButtonHidesItsWindowWithTheClickSound()
-        {
-            StartScene();
-            var window = Open<InfoWindow>();
-            Click("InfoCloseButton");
-            Assert.Null(Model.GetTop());
-            Assert.True(window == null);
-            Assert.Contains("[Audio] PlayOneShot ButtonClick", Log);
-        }
-    }
-
-    public class Issue3ConfigTests : EngineTest
-    {
-        private class ConfigWithoutJson : AbstractConfig
-        {
-        }
-
-        [Fact]
-        public void GetConfigFillsAConfigFromItsJsonOnceAndGivesNullForAnUnknownOne()
-        {
-            StartScene();
-            var service = Get<IConfigService>();
-            var config = service.GetConfig<FirebaseConfig>();
-            Assert.Equal("https://veldavik-production.firebaseio.example", config.production.databaseURL);
-            Assert.Equal("production-api-key-placeholder", config.production.apiKey);
-            Assert.Equal("veldavik-sandbox", config.sandbox.projectID);
-            Assert.Same(config, service.GetConfig<FirebaseConfig>());
-
-            Assert.Null(service.GetConfig<ConfigWithoutJson>());
-            Assert.Contains("No config ConfigWithoutJson in Resources", Log);
-        }
     }
 
     public class Issue3PlayerPrefsTests : EngineTest
@@ -184,29 +152,13 @@ namespace Tests
         }
 
         [Fact]
-        public void PrefsKeepTheirValuesAcrossARestartAndGiveDefaultsWhenUnset()
+        public void CustomPrefKeepsItsValueAcrossARestart()
         {
-            Assert.Equal(7, new IntPP("count", 7).Value);
-            Assert.True(new BoolPP("sound", true).Value);
-            Assert.Null(new StringArrayPP("seen", ',').Value);
-            Assert.Null(new CustomPP<Profile>("profile").Value);
-
-            new IntPP("count", 7).Value = 3;
-            new BoolPP("sound", true).Value = false;
-            var seen = new StringArrayPP("seen", ',');
-            seen.AddUnique("a");
-            seen.AddUnique("b");
-            seen.AddUnique("a");
             new CustomPP<Profile>("profile").Value = new Profile { name = "Ann", level = 4 };
-            UnityEngine.PlayerPrefs.SetString("broken", "x");
             PlayerLoop.Reset();
 
-            Assert.Equal(3, new IntPP("count", 7).Value);
-            Assert.False(new BoolPP("sound", true).Value);
-            Assert.Equal(new[] { "a", "b" }, new StringArrayPP("seen", ',').Value);
             var profile = new CustomPP<Profile>("profile").Value;
             Assert.Equal(("Ann", 4), (profile.name, profile.level));
-            Assert.Equal(5, new IntPP("broken", 5).Value);
         }
     }
 

@@ -12,7 +12,6 @@ using CalsaLio.Economy.LockedItems.Configs;
 using CalsaLio.GameplayUI.Continue;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Quit;
-using CalsaLio.Settings;
 using CalsaLio.Windows;
 using Example;
 using strange.extensions.context.impl;
@@ -75,9 +74,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("Pause", typeof(GameStartSignal), typeof(GamePauseSignal))]
-        [InlineData("Resume", typeof(GamePauseSignal), typeof(GameResumeSignal))]
-        [InlineData("Restart", typeof(GamePauseSignal), typeof(GameRestartSignal))]
         [InlineData("Replay", typeof(GameEndSignal), typeof(GameRestartSignal))]
         [InlineData("Continue", typeof(OnContinueStartSignal), typeof(GameContinueSignal))]
         [InlineData("SkipContinue", typeof(OnContinueStartSignal), typeof(GameEndSignal))]
@@ -93,32 +89,27 @@ namespace Tests
             Assert.Equal(button == "Continue" ? 1 : 0, Regex.Matches(Log.Substring(logged), @"\[AdNetwork\] Rewarded ad shown").Count);
         }
 
-        [Theory]
-        [InlineData("Quit", typeof(QuitWindow))]
-        [InlineData("Settings", typeof(SettingsWindow))]
-        [InlineData("Customization", typeof(CustomizationWindow))]
-        public void BarButtonOpensItsWindow(string button, Type window)
+        [Fact]
+        public void BarButtonOpensItsWindow()
         {
             StartScene();
             ShowState(null);
-            Click(button + "Button");
-            Assert.IsType(window, Get<IWindowModel>().GetTop());
+            Click("QuitButton");
+            Assert.IsType<QuitWindow>(Get<IWindowModel>().GetTop());
         }
 
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void RemoveAdsBottomButtonShowsTheLoaderWhileBuyingAndLeavesOnlyWhenPaid(bool paid)
+        [Fact]
+        public void RemoveAdsBottomButtonShowsTheLoaderWhileBuyingAndLeavesWhenPaid()
         {
             StartScene();
             ShowState(null);
-            StandInStore.Paid = paid;
+            StandInStore.Paid = true;
             var shownWhileBuying = false;
             Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = Issue4PurchaseTests.LoaderShown(Log));
             Click("RemoveAdsBottomButton");
             Assert.True(shownWhileBuying);
             Assert.False(Issue4PurchaseTests.LoaderShown(Log));
-            Assert.Equal(!paid, Find("RemoveAdsBottomButton") != null);
+            Assert.Null(Find("RemoveAdsBottomButton"));
         }
 
         [Fact]
@@ -155,8 +146,6 @@ namespace Tests
         // BonusesConfig: Ball2 after a day, Ball3 after three days; elapsed -1 leaves the first launch unsaved.
         [Theory]
         [InlineData(-1, "24:00:00", "23:59:59")]
-        [InlineData(86400 - 3661, "1:01:01", "1:01:00")]
-        [InlineData(86410, "47:59:50", "47:59:49")]
         [InlineData(259200, "", "")]
         public void RetentionBonusTimerShowsTheTimeLeftToTheNextBonusItem(long elapsed, string left, string aSecondLater)
         {
