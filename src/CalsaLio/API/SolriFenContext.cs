@@ -1,8 +1,33 @@
+using CalsaLio.Ads.API.Models;
 using CalsaLio.Analytics;
 using CalsaLio.AsyncLoader;
 using CalsaLio.Config;
+using CalsaLio.Core.Signals;
+using CalsaLio.Economy.Bonuses.Api;
+using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.Economy.Customization;
+using CalsaLio.Economy.LockedItems.ContextBinding;
+using CalsaLio.Feedback.ContextBinding;
 using CalsaLio.Firebase;
+using CalsaLio.GameplayUI;
+using CalsaLio.GameplayUI.BottomMenu;
+using CalsaLio.GameplayUI.Continue;
+using CalsaLio.GameplayUI.Leaderboards;
+using CalsaLio.GameplayUI.Rater.API;
+using CalsaLio.LetterCollection.Implementation.View.Buttons;
+using CalsaLio.Purchases.API;
+using CalsaLio.Purchases.Implementation;
+using CalsaLio.Purchases.Implementation.Models;
+using CalsaLio.Purchases.Implementation.RemoveAds;
+using CalsaLio.Purchases.Implementation.RestorePurchases;
+using CalsaLio.Purchases.Implementation.Signals;
+using CalsaLio.Purchases.Implementation.Signals.IOS;
+using CalsaLio.Quit;
+using CalsaLio.Rate.ContextBinding;
 using CalsaLio.Save;
+using CalsaLio.Score;
+using CalsaLio.Statistics.API;
+using CalsaLio.Statistics.Implementation;
 using CalsaLio.Strange;
 using CalsaLio.Strange.Audio;
 using CalsaLio.Windows;
@@ -39,51 +64,50 @@ namespace CalsaLio.API
                 .ToMediator<CloseWindowButtonMediator>()
                 .ToMediator<HButtonSoundMediator>();
 
-            // Purchases, rate, feedback, quit, score, statistics (section 3)
-            injectionBinder.Bind<Purchases.API.IPurchasesModel>().To<Purchases.Implementation.Models.PurchasesModel>().ToSingleton();
-            injectionBinder.Bind<Purchases.API.IRestorablePurchasesStateModel>().To<Purchases.Implementation.Models.RestorablePurchasesStateModel>().ToSingleton();
-            injectionBinder.Bind<Ads.API.Models.IAdsEnabledModel>().To<Ads.API.Models.AdsEnabledModel>().ToSingleton();
-            injectionBinder.Bind<GameplayUI.Rater.API.IRaterModel>().To<GameplayUI.Rater.API.RaterModel>().ToSingleton();
-            injectionBinder.Bind<Score.IScoreModel>().To<Score.ScoreModel>().ToSingleton();
-            injectionBinder.Bind<Statistics.API.ILifetimeStatistics>().To<Statistics.Implementation.LifetimeStatistics>().ToSingleton();
-            injectionBinder.Bind<Purchases.Implementation.Signals.OnPurchaseInitSignal>().ToSingleton();
-            injectionBinder.Bind<Purchases.Implementation.Signals.OnPurchaseFailureSignal>().ToSingleton();
-            injectionBinder.Bind<Purchases.Implementation.Signals.OnPurchaseCancelSignal>().ToSingleton();
-            injectionBinder.Bind<Purchases.Implementation.Signals.OnProductProceedSignal>().ToSingleton();
-            injectionBinder.Bind<Purchases.Implementation.Signals.IOS.OnIOSRestoreFailureSignal>().ToSingleton();
-            commandBinder.Bind<Purchases.Implementation.Signals.OnPurchaseSuccessSignal>().To<Purchases.Implementation.ApplyProductCommand>();
-            commandBinder.Bind<Purchases.Implementation.Signals.OnGPPurchaseRestoreSignal>().To<Purchases.Implementation.ApplyProductCommand>();
-            commandBinder.Bind<Purchases.Implementation.Signals.IOS.OnIOSRestoreCompleteSignal>().To<Purchases.Implementation.ApplyProductCommand>();
-            injectionBinder.Bind<Core.Signals.GameStartSignal>().ToSingleton();
-            injectionBinder.Bind<Core.Signals.GamePauseSignal>().ToSingleton();
-            injectionBinder.Bind<Core.Signals.GameResumeSignal>().ToSingleton();
-            injectionBinder.Bind<Core.Signals.GameRestartSignal>().ToSingleton();
-            injectionBinder.Bind<Core.Signals.GameContinueSignal>().ToSingleton();
-            injectionBinder.Bind<Score.OnCurrentScoreChangeSignal>().ToSingleton();
-            injectionBinder.Bind<Score.OnBestScoreChangeSignal>().ToSingleton();
-            commandBinder.Bind<Core.Signals.GameEndSignal>().To<Statistics.Implementation.CountGamePlayedCommand>();
-            mediationBinder.BindView<Purchases.Implementation.RemoveAds.RemoveAdsButton>()
-                .ToMediator<Purchases.Implementation.RemoveAds.RemoveAdsButtonMediator>()
+            // Purchases, rate, feedback, quit, score, statistics
+            injectionBinder.Bind<IPurchasesModel>().To<PurchasesModel>().ToSingleton();
+            injectionBinder.Bind<IRestorablePurchasesStateModel>().To<RestorablePurchasesStateModel>().ToSingleton();
+            injectionBinder.Bind<IAdsEnabledModel>().To<AdsEnabledModel>().ToSingleton();
+            injectionBinder.Bind<IRaterModel>().To<RaterModel>().ToSingleton();
+            injectionBinder.Bind<IScoreModel>().To<ScoreModel>().ToSingleton();
+            injectionBinder.Bind<ILifetimeStatistics>().To<LifetimeStatistics>().ToSingleton();
+            injectionBinder.Bind<OnPurchaseInitSignal>().ToSingleton();
+            injectionBinder.Bind<OnPurchaseFailureSignal>().ToSingleton();
+            injectionBinder.Bind<OnPurchaseCancelSignal>().ToSingleton();
+            injectionBinder.Bind<OnProductProceedSignal>().ToSingleton();
+            injectionBinder.Bind<OnIOSRestoreFailureSignal>().ToSingleton();
+            commandBinder.Bind<OnPurchaseSuccessSignal>().To<ApplyProductCommand>();
+            commandBinder.Bind<OnGPPurchaseRestoreSignal>().To<ApplyProductCommand>();
+            commandBinder.Bind<OnIOSRestoreCompleteSignal>().To<ApplyProductCommand>();
+            injectionBinder.Bind<GameStartSignal>().ToSingleton();
+            injectionBinder.Bind<GamePauseSignal>().ToSingleton();
+            injectionBinder.Bind<GameResumeSignal>().ToSingleton();
+            injectionBinder.Bind<GameRestartSignal>().ToSingleton();
+            injectionBinder.Bind<GameContinueSignal>().ToSingleton();
+            injectionBinder.Bind<OnCurrentScoreChangeSignal>().ToSingleton();
+            injectionBinder.Bind<OnBestScoreChangeSignal>().ToSingleton();
+            commandBinder.Bind<GameEndSignal>().To<CountGamePlayedCommand>();
+            mediationBinder.BindView<RemoveAdsButton>()
+                .ToMediator<RemoveAdsButtonMediator>()
                 .ToMediator<HButtonSoundMediator>();
-            mediationBinder.BindView<Purchases.Implementation.RestorePurchases.RestorePurchasesButton>()
-                .ToMediator<Purchases.Implementation.RestorePurchases.RestorePurchasesButtonMediator>()
+            mediationBinder.BindView<RestorePurchasesButton>()
+                .ToMediator<RestorePurchasesButtonMediator>()
                 .ToMediator<HButtonSoundMediator>();
-            mediationBinder.BindView<GameplayUI.Rater.API.RaterButton>().ToMediator<HButtonSoundMediator>();
-            Run<Rate.ContextBinding.BindRaterWindowCommand>();
-            Run<Feedback.ContextBinding.BindFeedbackWindowCommand>();
-            Run<Quit.BindQuitWindowCommand>();
+            mediationBinder.BindView<RaterButton>().ToMediator<HButtonSoundMediator>();
+            Run<BindRaterWindowCommand>();
+            Run<BindFeedbackWindowCommand>();
+            Run<BindQuitWindowCommand>();
 
-            // Bottom menu, continue, bonuses, analytics, locked items (section 4)
-            injectionBinder.Bind<GameplayUI.Continue.OnContinueStartSignal>().ToSingleton();
-            commandBinder.Bind<Economy.Customization.OnCustomizationUnlockedSignal>();
-            injectionBinder.Bind<Economy.Bonuses.Api.IBonusesModel>().To<Economy.Bonuses.Api.BonusesModel>().ToSingleton();
-            mediationBinder.BindView<Economy.Bonuses.Currency.CurrencyBonusButton>().ToMediator<HButtonSoundMediator>();
-            mediationBinder.BindView<GameplayUI.Leaderboards.LeaderboardButton>().ToMediator<HButtonSoundMediator>();
-            mediationBinder.BindView<LetterCollection.Implementation.View.Buttons.LettersButton>().ToMediator<HButtonSoundMediator>();
-            Run<GameplayUI.BottomMenu.BindBottomBarCommand>();
-            Run<GameplayUI.BindGameplayUIAnalyticsCommand>();
-            Run<Economy.LockedItems.ContextBinding.BindLockedItemsCommand>();
-
+            // Bottom menu, continue, bonuses, analytics, locked items
+            injectionBinder.Bind<OnContinueStartSignal>().ToSingleton();
+            commandBinder.Bind<OnCustomizationUnlockedSignal>();
+            injectionBinder.Bind<IBonusesModel>().To<BonusesModel>().ToSingleton();
+            mediationBinder.BindView<CurrencyBonusButton>().ToMediator<HButtonSoundMediator>();
+            mediationBinder.BindView<LeaderboardButton>().ToMediator<HButtonSoundMediator>();
+            mediationBinder.BindView<LettersButton>().ToMediator<HButtonSoundMediator>();
+            Run<BindBottomBarCommand>();
+            Run<BindGameplayUIAnalyticsCommand>();
+            Run<BindLockedItemsCommand>();
         }
 
         protected override void Launch()
@@ -93,7 +117,7 @@ namespace CalsaLio.API
             injectionBinder.GetInstance<IWindowModel>().Init();
 
             // Start of modules (purchases init)
-            injectionBinder.GetInstance<Purchases.API.IPurchasesModel>().Init();
+            injectionBinder.GetInstance<IPurchasesModel>().Init();
 
             Run<CreateFirebaseAppCommand>();
         }
