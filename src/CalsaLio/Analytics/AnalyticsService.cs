@@ -3,8 +3,7 @@ using UnityEngine;
 namespace CalsaLio.Analytics
 {
     /// <summary>
-    /// Writes each event to the log. It stands in for the analytics SDKs, which this build does
-    /// not include.
+    /// Writes each event to the log.
     /// </summary>
     public class AnalyticsService : IAnalyticsService
     {

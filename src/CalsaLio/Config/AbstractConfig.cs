@@ -2,7 +2,7 @@ using VeldaVik.Common;
 
 namespace CalsaLio.Config
 {
-    /// <summary>A config asset served by IConfigService (ApplyJson comes from BaseConfig).</summary>
+    /// <summary>A config asset served by IConfigService.</summary>
     public abstract class AbstractConfig : BaseConfig
     {
     }
