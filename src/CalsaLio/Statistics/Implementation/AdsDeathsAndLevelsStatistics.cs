@@ -3,8 +3,4 @@ namespace CalsaLio.Statistics.Implementation
     public class AdsDeathsAndLevelsStatistics
     {
     }
-
-    public class AdsTimeStatistics
-    {
-    }
 }

@@ -1,0 +1,6 @@
+namespace CalsaLio.Statistics.Implementation
+{
+    public class AdsTimeStatistics
+    {
+    }
+}
