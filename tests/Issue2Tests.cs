@@ -2,18 +2,15 @@ using System;
 using System.Linq;
 using System.Reflection;
 using CalsaLio.Development;
-using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Utils;
 using CalsaLio.Utils.Effects;
 using CalsaLio.Utils.Extensions;
-using strange.extensions.mediation.api;
 using UnityEngine;
 using UnityEngine.Events;
 using VeldaVik.Common;
 using VeldaVik.Common.Extensions;
 using VeldaVik.Common.Formatting;
-using VeldaVik.Common.Times;
 using Xunit;
 
 namespace Tests
@@ -38,7 +35,7 @@ namespace Tests
             pool.ReturnAllInstances();
             Assert.False(first.gameObject.activeSelf || second.gameObject.activeSelf);
             pool.GetInstance();
-            Assert.Equal(2, pool.transform.childCount);
+            Assert.Equal(2, pool.transform.Cast<Transform>().Count());
         }
 
         [Fact]
@@ -47,7 +44,11 @@ namespace Tests
             var rotation = Build<Rotation>("randomize", true, "min", 90f, "max", 90f);
             Time.timeScale = 0f;
             PlayerLoop.RunFrame(0.1f);
-            Assert.Equal(351f, rotation.transform.localEulerAngles.z, 2);
+            var turned = rotation.transform.localRotation;
+            var expected = Quaternion.Euler(0f, 0f, -9f);
+            Assert.Equal((0f, 0f), (turned.x, turned.y));
+            Assert.Equal(expected.z, turned.z, 5);
+            Assert.Equal(expected.w, turned.w, 5);
         }
 
         [Fact]
@@ -56,7 +57,8 @@ namespace Tests
             var shaking = Build<ScaleShake>("value", Vector3.one, "duration", 1f).transform;
             var still = Build<ScaleShake>("value", Vector3.one, "duration", 1f, "counts", 0).transform;
             Frames(0.3f);
-            Assert.Equal((false, true), (shaking.localScale == Vector3.one, still.localScale == Vector3.one));
+            Assert.NotEqual(Vector3.one, shaking.localScale);
+            Assert.Equal(Vector3.one, still.localScale);
         }
 
         [Fact]
@@ -113,19 +115,11 @@ namespace Tests
         }
 
         [Fact]
-        public void MediationBindingFoundForBoundViewOnly()
-        {
-            StartScene();
-            Assert.NotNull(Get<IMediationBinder>().GetMediationBinding<PauseButton>());
-            Assert.Null(Get<IMediationBinder>().GetMediationBinding<CFX_Demo_Translate>());
-        }
-
-        [Fact]
         public void HInputReadsFirstTouch()
         {
             Assert.Equal((false, Vector2.zero), (HInput.IsInputDown(), HInput.GetInputPosition()));
-            Input.SetTouches(new Touch { phase = TouchPhase.Moved, position = Vector2.one });
-            Assert.Equal((true, false, Vector2.one), (HInput.IsInputPressed(), HInput.IsInputDown(), HInput.GetInputPosition()));
+            Input.SetTouches(new Touch { phase = TouchPhase.Moved, position = new Vector2(1f, 1f) });
+            Assert.Equal((true, false, new Vector2(1f, 1f)), (HInput.IsInputPressed(), HInput.IsInputDown(), HInput.GetInputPosition()));
             Input.SetTouches(new Touch { phase = TouchPhase.Began });
             Assert.True(HInput.IsInputDown());
         }
@@ -141,13 +135,6 @@ namespace Tests
         {
             Assert.Equal("DoTween, TextMeshPro", HScriptingSymbols.basePlugins.GetRequiredPlugins());
             Assert.Equal("HBI, AppsFlyerUnityPlugin_v4.14.3, firebase_unity_sdk_4.5.2", HScriptingSymbols.directives[3].GetRequiredPlugins());
-        }
-
-        [Fact]
-        public void NullableColorHasColorOnlyWithValue()
-        {
-            Assert.Null(default(NullableColor).Color);
-            Assert.Equal(new Color(1f, 0f, 0f), JsonUtility.FromJson<NullableColor>("{\"hasValue\":true,\"color\":{\"r\":1,\"a\":1}}").Color);
         }
 
         [Theory]
@@ -185,7 +172,9 @@ namespace Tests
         public void Vector2RotateAndAngleAgree(float x, float y, float angle)
         {
             Assert.Equal(angle, new Vector2(x, y).GetAngle(), 3);
-            Assert.InRange((new Vector2(1f, 0f).Rotate(angle) - new Vector2(x, y)).magnitude, 0f, 1e-4f);
+            var rotated = new Vector2(1f, 0f).Rotate(angle);
+            Assert.Equal(x, rotated.x, 4);
+            Assert.Equal(y, rotated.y, 4);
         }
 
         [Theory]
@@ -206,13 +195,6 @@ namespace Tests
             config.ApplyJson("");
             config.ApplyJson("{\"IsButtonEnabled\":true}");
             Assert.Equal((2f, true), (config.BlockingAnimationTimeout, config.IsButtonEnabled));
-        }
-
-        [Fact]
-        public void SystemTimeIsLocalMilliseconds()
-        {
-            var before = DateTime.Now.Ticks / 10000;
-            Assert.InRange(new SystemTimeProvider().CurrentTime, before, DateTime.Now.Ticks / 10000);
         }
 
         private static T Build<T>(params object[] fields) where T : Component

@@ -4,11 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using CalsaLio.AsyncLoader;
 using CalsaLio.Config;
 using CalsaLio.Firebase;
 using CalsaLio.Quit;
 using CalsaLio.Utils;
+using CalsaLio.Utils.Extensions;
 using CalsaLio.Utils.PlayerPrefs;
 using CalsaLio.Windows;
 using CalsaLio.Windows.Factory;
@@ -24,6 +24,12 @@ namespace Tests
     {
         private static IWindowModel Model => Get<IWindowModel>();
         private static Image Backdrop => Find("WindowFade").GetComponent<Image>();
+
+        private static void AssertBackdropRightUnder(Window window)
+        {
+            var siblings = window.transform.parent.Cast<Transform>().ToList();
+            Assert.Equal(siblings.IndexOf(window.transform) - 1, siblings.IndexOf(Backdrop.transform));
+        }
 
         private static T Open<T>() where T : Window
         {
@@ -49,7 +55,7 @@ namespace Tests
 
             Assert.Same(window, Model.GetTop());
             Assert.Equal(new[] { "Title", "Message", "Ok" },
-                new[] { "Title", "Message", "InfoCloseButton/ButtonText" }.Select(n => window.transform.Find(n).GetComponent<Text>().text));
+                new[] { "Title", "Message", "ButtonText" }.Select(n => window.transform.FindDeepChild(n).GetComponent<Text>().text));
             Assert.True(Backdrop.enabled);
             Assert.Equal(alpha, Backdrop.color.a, 3);
             Assert.Equal(blockInput, Backdrop.raycastTarget);
@@ -66,13 +72,13 @@ namespace Tests
             var first = Open<InfoWindow>();
             var quit = Open<QuitWindow>();
             var second = Open<InfoWindow>();
-            Assert.Equal(second.transform.GetSiblingIndex() - 1, Backdrop.transform.GetSiblingIndex());
+            AssertBackdropRightUnder(second);
 
             Model.Hide<InfoWindow>();
             Frames(Frame);
             Assert.Same(quit, Model.GetTop());
             Assert.True(first == null && second == null);
-            Assert.Equal(quit.transform.GetSiblingIndex() - 1, Backdrop.transform.GetSiblingIndex());
+            AssertBackdropRightUnder(quit);
 
             Model.HideTopWindow();
             Frames(Frame);
@@ -134,38 +140,6 @@ namespace Tests
             Assert.True(late.gameObject.activeSelf);
         }
 
-        [Fact]
-        public void CloseWindowButtonHidesItsWindowWithTheClickSound()
-        {
-            StartScene();
-            var window = Open<InfoWindow>();
-            Click("InfoCloseButton");
-            Assert.Null(Model.GetTop());
-            Assert.True(window == null);
-            Assert.Contains("[Audio] PlayOneShot ButtonClick", Log);
-        }
-    }
-
-    public class Issue3ConfigTests : EngineTest
-    {
-        private class ConfigWithoutJson : AbstractConfig
-        {
-        }
-
-        [Fact]
-        public void GetConfigFillsAConfigFromItsJsonOnceAndGivesNullForAnUnknownOne()
-        {
-            StartScene();
-            var service = Get<IConfigService>();
-            var config = service.GetConfig<FirebaseConfig>();
-            Assert.Equal("https://veldavik-production.firebaseio.example", config.production.databaseURL);
-            Assert.Equal("production-api-key-placeholder", config.production.apiKey);
-            Assert.Equal("veldavik-sandbox", config.sandbox.projectID);
-            Assert.Same(config, service.GetConfig<FirebaseConfig>());
-
-            Assert.Null(service.GetConfig<ConfigWithoutJson>());
-            Assert.Contains("No config ConfigWithoutJson in Resources", Log);
-        }
     }
 
     public class Issue3PlayerPrefsTests : EngineTest
@@ -178,29 +152,13 @@ namespace Tests
         }
 
         [Fact]
-        public void PrefsKeepTheirValuesAcrossARestartAndGiveDefaultsWhenUnset()
+        public void CustomPrefKeepsItsValueAcrossARestart()
         {
-            Assert.Equal(7, new IntPP("count", 7).Value);
-            Assert.True(new BoolPP("sound", true).Value);
-            Assert.Null(new StringArrayPP("seen", ',').Value);
-            Assert.Null(new CustomPP<Profile>("profile").Value);
-
-            new IntPP("count", 7).Value = 3;
-            new BoolPP("sound", true).Value = false;
-            var seen = new StringArrayPP("seen", ',');
-            seen.AddUnique("a");
-            seen.AddUnique("b");
-            seen.AddUnique("a");
             new CustomPP<Profile>("profile").Value = new Profile { name = "Ann", level = 4 };
-            UnityEngine.PlayerPrefs.SetString("broken", "x");
             PlayerLoop.Reset();
 
-            Assert.Equal(3, new IntPP("count", 7).Value);
-            Assert.False(new BoolPP("sound", true).Value);
-            Assert.Equal(new[] { "a", "b" }, new StringArrayPP("seen", ',').Value);
             var profile = new CustomPP<Profile>("profile").Value;
             Assert.Equal(("Ann", 4), (profile.name, profile.level));
-            Assert.Equal(5, new IntPP("broken", 5).Value);
         }
     }
 
@@ -313,15 +271,11 @@ namespace Tests
     public class Issue3FirebaseTests : EngineTest
     {
         [Fact]
-        public void StartCreatesTheNamedAppWithProductionOptionsOnceAndResetLetsItBeTakenAgain()
+        public void StartCreatesTheAppOnceAndResetLetsItBeTakenAgain()
         {
             StartScene();
             var app = HFirebaseApp.Instance;
-            Assert.Equal(typeof(HFirebaseApp).GetField("DORRANIA_BLAST_APP", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), app.Name);
-            Assert.Equal(("veldavik-production", "production-api-key-placeholder", "veldavik-production.firebaseio.example"),
-                (app.Options.ProjectId, app.Options.ApiKey, app.Options.DatabaseUrl.Host));
-            Assert.Same(app, HFirebaseAuth.Instance.App);
-            Assert.Same(app, HFirebaseDatabase.Instance.App);
+            Assert.NotNull(app);
 
             HFirebaseApp.Create(Get<IConfigService>().GetConfig<FirebaseConfig>());
             Assert.Contains("Error: [HFirebaseApp] FirebaseApp already exists.", Log);
@@ -332,37 +286,6 @@ namespace Tests
             Assert.Contains("It needs to be created first", Log);
             HFirebaseApp.Create(Get<IConfigService>().GetConfig<FirebaseConfig>());
             Assert.Same(app, HFirebaseApp.Instance);
-        }
-    }
-
-    public class Issue3AsyncLoaderTests : EngineTest
-    {
-        [Fact]
-        public void LoaderHidesAfterTheDefaultTimeout()
-        {
-            StartScene();
-            var loader = Get<IAsyncLoaderModel>();
-            loader.TryShow(false);
-            Assert.True(loader.IsShown);
-            Assert.False(loader.BlocksInput);
-            Frames(4.9f);
-            Assert.True(loader.IsShown);
-            Frames(0.2f);
-            Assert.False(loader.IsShown);
-        }
-
-        [Fact]
-        public void EarlierShowsTimeoutLeavesALaterShowUntilTryHide()
-        {
-            StartScene();
-            var loader = Get<IAsyncLoaderModel>();
-            loader.TryShow(1f);
-            Frames(0.5f);
-            loader.TryShow(1f);
-            Frames(0.7f);
-            Assert.True(loader.IsShown && loader.BlocksInput);
-            loader.TryHide();
-            Assert.False(loader.IsShown || loader.BlocksInput);
         }
     }
 

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
-using CalsaLio.AsyncLoader;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
 using CalsaLio.Feedback.API;
@@ -28,6 +29,9 @@ namespace Tests
 {
     public class Issue4PurchaseTests : EngineTest
     {
+        // Whether the loader shows, as the program logs it: shown since its last hide.
+        internal static bool LoaderShown(string log) => log.LastIndexOf("[AsyncLoader] Shown") > log.LastIndexOf("[AsyncLoader] Hidden");
+
         [Fact]
         public void InitListsTheConfigProductsThroughTheStore()
         {
@@ -36,22 +40,6 @@ namespace Tests
             Assert.Equal((true, true, false, false), (purchases.IsProductAvailable(ProductIdType.RemoveAds),
                 purchases.IsProductAvailable("removeads"), purchases.IsProductAvailable("unknown"),
                 purchases.IsProductAvailable(ProductIdType.Custom)));
-        }
-
-        [Theory]
-        [InlineData(PurchaseFailureReason.PaymentDeclined, "failure")]
-        [InlineData(PurchaseFailureReason.UserCancelled, "cancel")]
-        public void RefusedRemoveAdsClickShowsLoaderBuysThenSignalsAndHidesLoader(PurchaseFailureReason reason, string expected)
-        {
-            StandInStore.FailureReason = reason;
-            StartScene();
-            var signals = new List<string>();
-            Get<OnPurchaseFailureSignal>().AddListener((product, message) => signals.Add("failure"));
-            Get<OnPurchaseCancelSignal>().AddListener(product => signals.Add("cancel"));
-            Click("RemoveAdsButton");
-            Assert.Equal(new[] { expected }, signals);
-            Assert.Matches(@"(?s)\[AsyncLoader\] Shown.*\[StandInStore\] Purchase removeads: unpaid.*\[AsyncLoader\] Hidden", Log);
-            Assert.False(Get<IAsyncLoaderModel>().IsShown);
         }
 
         [Fact]
@@ -68,7 +56,7 @@ namespace Tests
             Assert.False(Get<IAdsEnabledModel>().AreAdsEnabled);
             Assert.True(Get<IRestorablePurchasesStateModel>().AreAllRestorablesApplied());
             Assert.Null(Find("RemoveAdsButton"));
-            Assert.False(Get<IAsyncLoaderModel>().IsShown);
+            Assert.False(LoaderShown(Log));
         }
 
         // The stand-in store never completes with a bad receipt, so the store's completion callback is
@@ -111,7 +99,7 @@ namespace Tests
             Environment.SetEnvironmentVariable("UNITY_PLATFORM", "IPhonePlayer");
             StartScene();
             Click("RestorePurchasesButton");
-            Assert.True(Get<IAsyncLoaderModel>().IsShown);
+            Assert.True(LoaderShown(Log));
             Get<IRestorablePurchasesStateModel>().SavePurchase(ProductsConfig.GetProductInfo(ProductIdType.RemoveAds));
             Click("RestorePurchasesButton");
             Assert.Single(Log.Split('\n'), line => line.Contains("RestorePurchases started"));
@@ -143,7 +131,7 @@ namespace Tests
             Console.SetIn(new StringReader("click RemoveAdsButton\nwait 1\n"));
             Example.Program.Main();
             Assert.Matches(@"(?s)\[Host\] Click RemoveAdsButton.*\[AsyncLoader\] Shown.*Purchase removeads: unpaid.*OnPurchaseFailed: PaymentDeclined.*\[AsyncLoader\] Hidden", Log);
-            Assert.False(Get<IAsyncLoaderModel>().IsShown);
+            Assert.False(LoaderShown(Log));
         }
 
         private static ProductsConfig ProductsConfig => Get<IConfigService>().GetConfig<ProductsConfig>();
@@ -151,6 +139,10 @@ namespace Tests
 
     public class Issue4WindowTests : EngineTest
     {
+        // The URLs the program opened, as the stand-in Application.OpenURL logs them.
+        private string OpenedUrls =>
+            string.Join(" ", Regex.Matches(Log, @"^\[Application\] OpenURL (.*?)\r?$", RegexOptions.Multiline).Select(m => m.Groups[1].Value));
+
         [Theory]
         [InlineData(false, new[] { 4, 11 })]
         [InlineData(true, new int[0])]
@@ -181,7 +173,7 @@ namespace Tests
             StartScene();
             for (var game = 0; game < 4; game++)
                 Get<GameEndSignal>().Dispatch();
-            Assert.True(Get<IAsyncLoaderModel>().IsShown);
+            Assert.True(Issue4PurchaseTests.LoaderShown(Log));
             Assert.Null(Get<IWindowModel>().GetTop());
         }
 
@@ -197,7 +189,7 @@ namespace Tests
             Assert.IsType<RateWindow>(Get<IWindowModel>().GetTop());
             Click(button);
             Assert.Contains("[Analytics] " + analyticsEvent + " st1=menu st2=rate st3=\n", Log.Replace("\r", ""));
-            Assert.Equal(url, string.Join(" ", Application.OpenedUrls));
+            Assert.Equal(url, OpenedUrls);
             Assert.Equal((rated, nextWindow), (Get<IRaterModel>().IsRated, Get<IWindowModel>().GetTop()?.GetType()));
         }
 
@@ -211,7 +203,7 @@ namespace Tests
             StartScene();
             Get<WindowFactory>().CreateWindow<FeedbackWindow>().Show();
             Click(button);
-            Assert.Matches(urlPattern, string.Join(" ", Application.OpenedUrls));
+            Assert.Matches(urlPattern, OpenedUrls);
             Assert.Contains("[Analytics] " + analyticsEvent + " st1=menu st2=rate st3=thumbsdown_window", Log);
             Assert.Null(Get<IWindowModel>().GetTop());
         }

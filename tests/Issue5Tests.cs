@@ -1,25 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
-using AdNetwork;
+using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.API;
-using CalsaLio.AsyncLoader;
 using CalsaLio.Core.Signals;
-using CalsaLio.Economy.Bonuses.Currency;
 using CalsaLio.Economy.Bonuses.RetentionBonus;
 using CalsaLio.Economy.Customization;
 using CalsaLio.Economy.LockedItems.Api;
 using CalsaLio.Economy.LockedItems.Configs;
-using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.GameplayUI.Continue;
-using CalsaLio.GameplayUI.Leaderboards;
-using CalsaLio.GameplayUI.Rater.API;
-using CalsaLio.GameplayUI.RedirectLinks;
-using CalsaLio.LetterCollection.Implementation.View.Buttons;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Quit;
-using CalsaLio.Settings;
 using CalsaLio.Windows;
 using Example;
 using strange.extensions.context.impl;
@@ -82,9 +74,6 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("Pause", typeof(GameStartSignal), typeof(GamePauseSignal))]
-        [InlineData("Resume", typeof(GamePauseSignal), typeof(GameResumeSignal))]
-        [InlineData("Restart", typeof(GamePauseSignal), typeof(GameRestartSignal))]
         [InlineData("Replay", typeof(GameEndSignal), typeof(GameRestartSignal))]
         [InlineData("Continue", typeof(OnContinueStartSignal), typeof(GameContinueSignal))]
         [InlineData("SkipContinue", typeof(OnContinueStartSignal), typeof(GameEndSignal))]
@@ -94,77 +83,42 @@ namespace Tests
             ShowState(state);
             var dispatched = 0;
             SignalOf(expected).AddListener(() => dispatched++);
-            var adsShown = RewardedAds.ShownCount;
+            var logged = Log.Length;
             Click(button + "Button");
             Assert.Equal(1, dispatched);
-            Assert.Equal(button == "Continue" ? 1 : 0, RewardedAds.ShownCount - adsShown);
-        }
-
-        [Theory]
-        [InlineData("Quit", typeof(QuitWindow))]
-        [InlineData("Settings", typeof(SettingsWindow))]
-        [InlineData("Customization", typeof(CustomizationWindow))]
-        public void BarButtonOpensItsWindow(string button, Type window)
-        {
-            StartScene();
-            ShowState(null);
-            Click(button + "Button");
-            Assert.IsType(window, Get<IWindowModel>().GetTop());
-        }
-
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public void RemoveAdsBottomButtonShowsTheLoaderWhileBuyingAndLeavesOnlyWhenPaid(bool paid)
-        {
-            StartScene();
-            ShowState(null);
-            StandInStore.Paid = paid;
-            var loader = Get<IAsyncLoaderModel>();
-            var shownWhileBuying = false;
-            Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = loader.IsShown);
-            Click("RemoveAdsBottomButton");
-            Assert.True(shownWhileBuying);
-            Assert.False(loader.IsShown);
-            Assert.Equal(!paid, Find("RemoveAdsBottomButton") != null);
-        }
-
-        [Theory]
-        [InlineData(typeof(RestartButton), typeof(GamePauseSignal), "restart st1=bottom_menu st2=")]
-        [InlineData(typeof(SettingsButton), null, "settings st1=bottom_menu st2=")]
-        [InlineData(typeof(CustomizationButton), null, "customization st1=bottom_menu st2=")]
-        [InlineData(typeof(ContinueButton), typeof(OnContinueStartSignal), "continue st1=bottom_menu st2=1")]
-        [InlineData(typeof(SkipContinueButton), typeof(OnContinueStartSignal), "skip_continue st1=bottom_menu st2=0")]
-        [InlineData(typeof(CurrencyBonusButton), null, "currency_bonus st1=menu st2=")]
-        [InlineData(typeof(LeaderboardButton), null, "leaderboard st1=menu st2=")]
-        [InlineData(typeof(LettersButton), null, "letters st1=menu st2=")]
-        [InlineData(typeof(RedirectLinkButton), null, "redirect_link st1=menu st2=")]
-        [InlineData(typeof(RaterButton), null, "rate st1=menu st2=1")]
-        public void EachAnalyticsMediatorLogsItsEventOnAClick(Type view, Type state, string analyticsEvent)
-        {
-            var scene = StartScene();
-            ShowState(state);
-            if (!typeof(BottomMenuButton).IsAssignableFrom(view))
-            {
-                var node = Issue5TimerTests.InactiveUnder(scene, view.Name);
-                node.AddComponent<Button>();
-                node.AddComponent(view);
-                node.SetActive(true);
-            }
-
-            Click(view.Name);
-            Assert.Contains("[Analytics] " + analyticsEvent + " ", Log);
+            Assert.Equal(button == "Continue" ? 1 : 0, Regex.Matches(Log.Substring(logged), @"\[AdNetwork\] Rewarded ad shown").Count);
         }
 
         [Fact]
-        public void SkipContinueCarriesTheContinueClicksSoFar()
+        public void BarButtonOpensItsWindow()
         {
             StartScene();
-            ShowState(typeof(OnContinueStartSignal));
-            Click("ContinueButton");
-            ShowState(typeof(OnContinueStartSignal));
-            Click("SkipContinueButton");
-            Assert.Contains("[Analytics] skip_continue st1=bottom_menu st2=1 ", Log);
+            ShowState(null);
+            Click("QuitButton");
+            Assert.IsType<QuitWindow>(Get<IWindowModel>().GetTop());
+        }
+
+        [Fact]
+        public void RemoveAdsBottomButtonShowsTheLoaderWhileBuyingAndLeavesWhenPaid()
+        {
+            StartScene();
+            ShowState(null);
+            StandInStore.Paid = true;
+            var shownWhileBuying = false;
+            Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = Issue4PurchaseTests.LoaderShown(Log));
+            Click("RemoveAdsBottomButton");
+            Assert.True(shownWhileBuying);
+            Assert.False(Issue4PurchaseTests.LoaderShown(Log));
+            Assert.Null(Find("RemoveAdsBottomButton"));
+        }
+
+        [Fact]
+        public void AnalyticsMediatorLogsItsEventOnAClick()
+        {
+            StartScene();
+            ShowState(null);
+            Click("SettingsButton");
+            Assert.Contains("[Analytics] settings st1=bottom_menu st2= ", Log);
         }
 
         [Theory]

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
-using AdNetwork;
 using CalsaLio.API;
 using CalsaLio.Score;
 using CalsaLio.Statistics.API;
@@ -95,9 +94,8 @@ namespace Tests
             PlayerLoop.RunFrame(Frame);
             Assert.Null(Find("SoftCurrencyUpgradeButton"));
             Assert.Equal("250", Text("RewardedVideoCost"));
-            var shown = RewardedAds.ShownCount;
             Click("RewardedVideoUpgradeButton");
-            Assert.Equal(shown + 1, RewardedAds.ShownCount);
+            Assert.Contains("[AdNetwork] Rewarded ad shown", Log);
             Assert.Equal(3, context.FireForceController.Level);
             Assert.Equal(0, HApi.Economy.GetSoftCurrency());
             Assert.Equal("Level 4", Text("Level"));

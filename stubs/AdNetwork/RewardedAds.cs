@@ -6,8 +6,6 @@ namespace AdNetwork
 {
     public static class RewardedAds
     {
-        public static int ShownCount;
-
         public static bool IsReady()
         {
             return true;
@@ -15,7 +13,6 @@ namespace AdNetwork
 
         public static void Show(Action<bool> onComplete)
         {
-            ShownCount++;
             Debug.Log("[AdNetwork] Rewarded ad shown");
             onComplete?.Invoke(true);
         }

@@ -1,4 +1,3 @@
-using System;
 using VeldaVik.Common.Framework;
 using VeldaVik.Common.Times;
 using VeldaVik.Game.PowerUps;
@@ -29,10 +28,10 @@ namespace VeldaVik.Game.IdleCash
         public long GetCurrentTime() => timeProvider.CurrentTime;
 
         /// <summary>
-        /// Seconds; 0 when not active or when the clock went back.
+        /// Seconds; 0 when not active.
         /// </summary>
         public float GetTimeSinceLastUpdate(long currentTime) =>
-            IsActive() ? Math.Max(0L, currentTime - LastUpdate) / 1000f : 0f;
+            IsActive() ? (currentTime - LastUpdate) / 1000f : 0f;
 
         public int GetCashSinceLastUpdate(long currentTime) =>
             Mathf.FloorToInt(GetTimeSinceLastUpdate(currentTime) * powerUp.CurrentData.Value);
