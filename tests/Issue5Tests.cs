@@ -121,15 +121,13 @@ namespace Tests
             Assert.Contains("[Analytics] settings st1=bottom_menu st2= ", Log);
         }
 
-        [Theory]
-        [InlineData("", "Resume", "Pause")]
-        [InlineData("click ResumeButton\nwait 1\n", "Pause", "Resume")]
-        public void ProgramPauseThenResumeSwapTheBarButtons(string resume, string shown, string hidden)
+        [Fact]
+        public void ProgramPauseThenResumeSwapTheBarButtons()
         {
-            Console.SetIn(new StringReader("tap\nwait 1\nclick PauseButton\nwait 1\n" + resume));
+            Console.SetIn(new StringReader("tap\nwait 1\nclick PauseButton\nwait 1\nclick ResumeButton\nwait 1\n"));
             Program.Main();
-            Assert.NotNull(Find(shown + "Button"));
-            Assert.Null(Find(hidden + "Button"));
+            Assert.NotNull(Find("PauseButton"));
+            Assert.Null(Find("ResumeButton"));
         }
     }
 

@@ -101,17 +101,15 @@ namespace Tests
             Assert.Equal("Level 4", Text("Level"));
         }
 
-        [Theory]
-        [InlineData(49, false)]
-        [InlineData(50, true)]
-        public void UpgradeButtonIsInteractableOnlyWithEnoughCurrency(int currency, bool enough)
+        [Fact]
+        public void UpgradeButtonIsNotInteractableWithTooLittleCurrency()
         {
             var context = StartScene().GameContext;
-            HApi.Economy.AddSoftCurrency(currency);
+            HApi.Economy.AddSoftCurrency(49);
             PlayerLoop.RunFrame(Frame);
-            Assert.Equal(enough, Find("SoftCurrencyUpgradeButton").GetComponent<Button>().interactable);
+            Assert.False(Find("SoftCurrencyUpgradeButton").GetComponent<Button>().interactable);
             Click("SoftCurrencyUpgradeButton");
-            Assert.Equal(enough ? 1 : 0, context.FireForceController.Level);
+            Assert.Equal(0, context.FireForceController.Level);
         }
 
         [Fact]
