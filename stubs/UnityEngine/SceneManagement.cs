@@ -28,7 +28,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => active;
 
-        public static void LoadScene(string sceneName) => loading = sceneName == active.name;
+        public static void LoadScene(string sceneName) => loading = true;
 
         internal static void LoadPending()
         {

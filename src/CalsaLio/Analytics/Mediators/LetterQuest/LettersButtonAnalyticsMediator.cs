@@ -2,6 +2,9 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
 {
     public class LettersButtonAnalyticsMediator : ClickAnalyticsMediatorBase
     {
-        protected override void OnClick() { LogEvent("letters", "menu"); }
+        protected override void OnClick()
+        {
+            LogEvent("letters", "menu");
+        }
     }
 }
