@@ -15,10 +15,11 @@ namespace Tests
         private static GameContext Context => Object.FindObjectOfType<GameContext>();
 
         [Fact]
-        public void PauseStopsTheRoundAndResumeGoesOnAtTheSpeedUpsScale()
+        public void PauseStopsTheRoundAndResumeGoesOnAtTheSpeedUpsScaleWithThePauseInThePlaytime()
         {
             StartScene();
             Tap();
+            var start = Time.realtimeSinceStartup - Frame;
             Frames(0.5f);
             Tap();
             Click("SpeedTimeButton");
@@ -32,6 +33,8 @@ namespace Tests
             Frames(0.1f);
             Assert.Equal((GameStateEnum.Playing, 2f), (Context.GameStateController.State, Time.timeScale));
             Assert.True(Context.ScoreController.Distance > distance);
+            PlayToTheEnd();
+            Assert.Equal(Time.realtimeSinceStartup - start, LoggedPlaytime(), 2);
         }
 
         [Fact]

@@ -40,6 +40,10 @@ namespace Tests
                 PlayerLoop.RunFrame(Frame);
         }
 
+        /// <summary>The playtime the last round logged, in seconds.</summary>
+        protected float LoggedPlaytime() =>
+            float.Parse(Regex.Match(Log, @"Playtime: (\S+)").Groups[1].Value, CultureInfo.InvariantCulture);
+
     }
 
     public class Issue6PowerUpPanelTests : Issue6Test

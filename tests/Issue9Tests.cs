@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.Text.RegularExpressions;
 using CalsaLio.API;
 using CalsaLio.Score;
@@ -9,6 +8,7 @@ using VeldaVik.Game.Core;
 using VeldaVik.Game.FireAngles;
 using VeldaVik.Game.FireForces;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Tests
 {
@@ -29,8 +29,7 @@ namespace Tests
             var bar = Find("ProgressBar").GetComponent<Image>();
             Assert.InRange(bar.fillAmount, 0.001f, 0.1f);
             PlayToTheEnd();
-            var playtime = float.Parse(Regex.Match(Log, @"Playtime: (\S+)").Groups[1].Value, CultureInfo.InvariantCulture);
-            Assert.Equal(Time.realtimeSinceStartup - start, playtime, 2);
+            Assert.Equal(Time.realtimeSinceStartup - start, LoggedPlaytime(), 2);
             Frames(1);
 
             var score = Get<IScoreModel>().BestScore;
@@ -74,9 +73,19 @@ namespace Tests
         }
 
         [Fact]
-        public void SpeedTimeButtonShowsInFlightSpeedsTimeUpToTheMostAndTheEndSlowsItDown()
+        public void SpeedTimeButtonShowsInFlightSpeedsTimeUpToTheMostAndTheEndSlowsItDownWithTheSameScore()
         {
             StartScene();
+            Tap();
+            Frames(0.5f);
+            Tap();
+            PlayToTheEnd();
+            var score = Object.FindObjectOfType<GameContext>().ScoreController.Score;
+            Frames(1);
+            Click("ReplayButton");
+            // The same round again, from the same phase of the fixed steps (three frames hold five).
+            while (Time.frameCount % 3 != 1)
+                PlayerLoop.RunFrame(Frame);
             Tap();
             Frames(0.5f);
             Assert.Null(Find("SpeedTimeButton"));
@@ -88,7 +97,7 @@ namespace Tests
             Assert.Equal(3f, Time.timeScale);
             Assert.Null(Find("SpeedTimeButton"));
             PlayToTheEnd();
-            Assert.Equal(1f, Time.timeScale);
+            Assert.Equal((1f, score), (Time.timeScale, Object.FindObjectOfType<GameContext>().ScoreController.Score));
             Assert.Null(Find("RewindEffect"));
         }
     }

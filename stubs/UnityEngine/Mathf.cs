@@ -39,6 +39,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
+        public static float fixedDeltaTime { get; } = 0.02f;
         public static float realtimeSinceStartup => (float)PlayerLoop.realtime;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }

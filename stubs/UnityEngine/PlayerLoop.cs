@@ -16,10 +16,11 @@ namespace UnityEngine
         private static readonly List<Coroutine> coroutines = new List<Coroutine>();
         private static readonly List<Object> pendingDestroy = new List<Object>();
         private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
-        internal static double time, realtime;
+        internal static double time, realtime, fixedTime;
         internal static bool InFrame;
 
-        // One frame: a pending scene load, Start for behaviours not started, Update, coroutines, then the deferred Destroy calls.
+        // One frame: a pending scene load, Start for behaviours not started, FixedUpdate once for each fixed step of game time
+        // the frame holds (deltaTime reads the fixed step there), Update, coroutines, then the deferred Destroy calls.
         public static void RunFrame(float seconds)
         {
             Time.frameCount++;
@@ -41,6 +42,15 @@ namespace UnityEngine
                         Send(b, "Start");
                     }
                 }
+                for (; fixedTime + Time.fixedDeltaTime <= time + Eps; fixedTime += Time.fixedDeltaTime)
+                {
+                    Time.deltaTime = Time.fixedDeltaTime;
+                    foreach (var b in frame)
+                    {
+                        if (b.enableSent && b.started && !b.destroyed) Send(b, "FixedUpdate");
+                    }
+                }
+                Time.deltaTime = seconds * Time.timeScale;
                 foreach (var b in frame)
                 {
                     if (b.enableSent && b.started && !b.destroyed) Send(b, "Update");
@@ -74,7 +84,7 @@ namespace UnityEngine
             GameObject.all.Clear();
             behaviours.Clear();
             coroutines.Clear();
-            time = realtime = 0;
+            time = realtime = fixedTime = 0;
             Time.deltaTime = Time.unscaledDeltaTime = 0f;
             Time.timeScale = 1f;
             Time.frameCount = 0;

@@ -13,7 +13,7 @@ namespace VeldaVik.Common
 
         private IGameStateController gameStateController;
 
-        private float startTime;
+        private float? startTime;
         
         private void Awake()
         {
@@ -58,9 +58,8 @@ namespace VeldaVik.Common
 
         private void HandleGameStarted()
         {
-            // realtimeSinceStartup ignores timeScale, so paused time counts. Every entry into
-            // Playing resets the start.
-            startTime = Time.realtimeSinceStartup;
+            // realtimeSinceStartup ignores timeScale, so paused time counts. A resume keeps the start.
+            startTime ??= Time.realtimeSinceStartup;
         }
 
         private void HandleGameEnded()

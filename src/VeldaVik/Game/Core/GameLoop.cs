@@ -6,9 +6,10 @@ using UnityEngine;
 namespace VeldaVik.Game.Core
 {
     /// <summary>
-    /// Runs the round each frame: a tap goes to the game logic, then the round takes a step of
-    /// scaled time. The framework's pause stops the time and its resume runs it at the speed-up's
-    /// scale; a new round and the end of the game run it at its normal speed.
+    /// Runs the round: each frame a tap goes to the game logic, and the round takes each fixed step
+    /// of game time, so the speed-up does not change the flight. The framework's pause stops the
+    /// time and its resume runs it at the speed-up's scale; a new round and the end of the game run
+    /// it at its normal speed.
     /// </summary>
     public class GameLoop : MonoBehaviour
     {
@@ -39,7 +40,10 @@ namespace VeldaVik.Game.Core
             {
                 gameContext.GameLogic.PerformTapAction();
             }
+        }
 
+        private void FixedUpdate()
+        {
             gameContext.GameLogic.Update(Time.deltaTime);
         }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 namespace VeldaVik.Game.Earths
 {
     /// <summary>
-    /// Turns the earth under the ball over this frame's scaled time. Angle is the whole turn in
+    /// Turns the earth under the ball over this step's time. Angle is the whole turn in
     /// degrees, the distance the ball has gone round it.
     /// </summary>
     public class EarthRotator : IEarthRotator
