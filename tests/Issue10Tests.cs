@@ -12,8 +12,6 @@ namespace Tests
 {
     public class Issue10Tests : Issue6Test
     {
-        private static GameContext Context => Object.FindObjectOfType<GameContext>();
-
         [Fact]
         public void PauseStopsTheRoundAndResumeGoesOnAtTheSpeedUpsScaleWithThePauseInThePlaytime()
         {

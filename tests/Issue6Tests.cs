@@ -32,10 +32,12 @@ namespace Tests
         protected static void SetIdleClockBack(int seconds) =>
             PlayerPrefs.SetString(IdleClockKey, (DateTime.Now.Ticks / 10000 - seconds * 1000L).ToString());
 
+        protected static GameContext Context => Object.FindObjectOfType<GameContext>();
+
         /// <summary>Frames until the game ends.</summary>
         protected static void PlayToTheEnd()
         {
-            var context = Object.FindObjectOfType<GameContext>();
+            var context = Context;
             for (var seconds = 0f; context.GameStateController.State != GameStateEnum.Ended && seconds < 60f; seconds += Frame)
                 PlayerLoop.RunFrame(Frame);
         }
@@ -176,7 +178,7 @@ namespace Tests
         {
             Console.SetIn(new StringReader("dev Power Ups +5\ndev Power Ups =0\ndev Power Ups +1\ndev Power Ups No Ads\n"));
             Example.Program.Main();
-            var context = Object.FindObjectOfType<GameContext>();
+            var context = Context;
             var powerUps = new[] { context.FireForceController, context.BallSpeedController, context.BallBouncinessController, context.IdleCashPowerUpController };
             Assert.All(powerUps, p => Assert.Equal(1, p.Level));
             Assert.Equal(PowerUpData.CostTypeEnum.SoftCurrency, context.BallBouncinessController.GetCostType());

@@ -8,7 +8,6 @@ using VeldaVik.Game.Core;
 using VeldaVik.Game.FireAngles;
 using VeldaVik.Game.FireForces;
 using Xunit;
-using Object = UnityEngine.Object;
 
 namespace Tests
 {
@@ -80,7 +79,7 @@ namespace Tests
             Frames(0.5f);
             Tap();
             PlayToTheEnd();
-            var score = Object.FindObjectOfType<GameContext>().ScoreController.Score;
+            var score = Context.ScoreController.Score;
             Frames(1);
             Click("ReplayButton");
             // The same round again, from the same phase of the fixed steps (three frames hold five).
@@ -97,7 +96,7 @@ namespace Tests
             Assert.Equal(3f, Time.timeScale);
             Assert.Null(Find("SpeedTimeButton"));
             PlayToTheEnd();
-            Assert.Equal((1f, score), (Time.timeScale, Object.FindObjectOfType<GameContext>().ScoreController.Score));
+            Assert.Equal((1f, score), (Time.timeScale, Context.ScoreController.Score));
             Assert.Null(Find("RewindEffect"));
         }
     }

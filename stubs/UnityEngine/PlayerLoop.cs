@@ -45,16 +45,10 @@ namespace UnityEngine
                 for (; fixedTime + Time.fixedDeltaTime <= time + Eps; fixedTime += Time.fixedDeltaTime)
                 {
                     Time.deltaTime = Time.fixedDeltaTime;
-                    foreach (var b in frame)
-                    {
-                        if (b.enableSent && b.started && !b.destroyed) Send(b, "FixedUpdate");
-                    }
+                    SendToStarted(frame, "FixedUpdate");
                 }
                 Time.deltaTime = seconds * Time.timeScale;
-                foreach (var b in frame)
-                {
-                    if (b.enableSent && b.started && !b.destroyed) Send(b, "Update");
-                }
+                SendToStarted(frame, "Update");
                 foreach (var co in coroutines.ToArray())
                 {
                     if (!co.done && Ready(co)) Step(co);
@@ -113,6 +107,14 @@ namespace UnityEngine
                         Debug.LogException(e);
                     }
                 }
+            }
+        }
+
+        private static void SendToStarted(Behaviour[] frame, string message)
+        {
+            foreach (var b in frame)
+            {
+                if (b.enableSent && b.started && !b.destroyed) Send(b, message);
             }
         }
 
