@@ -73,11 +73,17 @@ namespace Tests
         }
 
         [Fact]
-        public void CanvasGroupFadesFromMaxToMin()
+        public void CanvasGroupFadesFromMaxToMinAndGoesOnAfterADisable()
         {
             var group = Build<UIAlphaFadeLoop>(typeof(CanvasGroup), "max", 0.8f, "duration", 2f).GetComponent<CanvasGroup>();
             Frames(1f);
             Assert.InRange(group.alpha, 0f, 0.1f);
+
+            // Disabled and enabled again, it goes on.
+            group.gameObject.SetActive(false);
+            group.gameObject.SetActive(true);
+            Frames(0.5f);
+            Assert.InRange(group.alpha, 0.3f, 0.5f);
         }
 
         [Fact]

@@ -100,6 +100,12 @@ namespace Tests
             window.Show();
             Assert.Same(window, Model.GetTop());
             Assert.True(window.CanvasGroup.interactable && window.CanvasGroup.blocksRaycasts);
+
+            // Shown again before the hide's delay is over: it keeps its input.
+            Model.Hide(window, false);
+            window.Show();
+            Frames(Frame);
+            Assert.True(window.CanvasGroup.interactable && window.CanvasGroup.blocksRaycasts);
         }
 
         [Fact]
@@ -218,12 +224,19 @@ namespace Tests
         }
 
         [Fact]
-        public void LoadOfAMissingImageCallsOnError()
+        public void LoadOfAMissingImageCallsOnErrorAndTriesAgainAtTheNextLoad()
         {
+            var url = NewUrl(false);
             var failed = false;
-            ImageCache.Load(NewUrl(false), null, () => failed = true);
+            Sprite loaded = null;
+            ImageCache.Load(url, null, () => failed = true);
             WaitFor(() => failed);
             Assert.True(failed);
+
+            File.WriteAllBytes(new Uri(url).LocalPath, Png);
+            ImageCache.Load(url, sprite => loaded = sprite);
+            WaitFor(() => loaded != null);
+            Assert.NotNull(loaded);
         }
     }
 

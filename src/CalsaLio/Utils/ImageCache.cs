@@ -29,6 +29,7 @@ namespace CalsaLio.Utils
     private ImageCache(string url, UnityAction<Sprite> onSuccess, UnityAction onError)
     {
       this.url = url;
+      imageCaches[url] = this;
 
       if (string.IsNullOrEmpty(url))
       {
@@ -54,7 +55,7 @@ namespace CalsaLio.Utils
       if (imageCaches.ContainsKey(url))
         imageCaches[url].RegisterHandlers(onSuccess, onError);
       else
-        imageCaches.Add(url, new ImageCache(url, onSuccess, onError));
+        new ImageCache(url, onSuccess, onError);
     }
 
 #region Private logic
@@ -151,7 +152,7 @@ namespace CalsaLio.Utils
     /// <param name="url">URL to image</param>
     private IEnumerator DownloadCor(string url)
     {
-      var request = UnityWebRequestTexture.GetTexture(url);
+      using var request = UnityWebRequestTexture.GetTexture(url);
 
       yield return request.SendWebRequest();
 
@@ -186,6 +187,7 @@ namespace CalsaLio.Utils
     /// </summary>
     private void DispatchError()
     {
+      imageCaches.Remove(url);
       onError.Dispatch();
       ResetCallbacks();
     }

@@ -148,11 +148,13 @@ namespace CalsaLio.Windows
         
         /// <summary>
         /// A window hidden with destroy false stays active. Only its CanvasGroup stops taking input
-        /// once the animation has run.
+        /// once the animation has run, unless the window has been shown again meanwhile.
         /// </summary>
         private IEnumerator DisableDelayed(GameObject window, float delay)
         {
             yield return new WaitForSecondsRealtime(delay);
+            if (windows.Exists(w => w.gameObject == window))
+                yield break;
             
             var canvasGroup = window.GetComponent<CanvasGroup>();
             if (canvasGroup != null)

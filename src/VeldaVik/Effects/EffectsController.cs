@@ -26,7 +26,7 @@ namespace VeldaVik.Effects
                 timeConfig.OnSpeedTriggered += HandleSpeedTrigger;
         }
 
-        private void OnDestroy()
+        private void OnDisable()
         {
             if (useRewindEffect)
                 timeConfig.OnSpeedTriggered -= HandleSpeedTrigger;

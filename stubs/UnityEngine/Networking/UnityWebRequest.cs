@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         private static readonly HttpClient Client = new HttpClient();
 
@@ -60,6 +60,8 @@ namespace UnityEngine.Networking
             });
             return operation;
         }
+
+        public void Dispose() => downloadHandler = null;
     }
 
     public static class UnityWebRequestTexture

@@ -28,6 +28,8 @@ namespace CalsaLio.Utils.Effects
 
     private void OnEnable() => sequence.Play();
 
-    private void OnDisable() => sequence.Kill();
+    private void OnDisable() => sequence.Pause();
+
+    private void OnDestroy() => sequence.Kill();
   }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using VeldaVik.Game.Core;
 using VeldaVik.Game.TimeManagement;
 using VeldaVik.View.Balls;
@@ -35,7 +36,7 @@ namespace VeldaVik.View.TimeManagement
         {
             if (button == null)
             {
-                button = GetComponent<Button>();
+                button = GetComponentsInChildren<Button>(true).FirstOrDefault(b => b.gameObject != gameObject);
             }
 
             button.onClick.AddListener(HandleClick);
