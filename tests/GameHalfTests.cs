@@ -19,7 +19,7 @@ using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    public abstract class Issue6Test : EngineTest
+    public abstract class GameTest : EngineTest
     {
         protected const string IdleClockKey = "VeldaVik.IdleCash.LastUpdate";
 
@@ -48,7 +48,7 @@ namespace Tests
 
     }
 
-    public class Issue6PowerUpPanelTests : Issue6Test
+    public class PowerUpPanelTests : GameTest
     {
         private static readonly Color FireActive = new Color(1, 0.3f, 0.2f, 1), Inactive = new Color(0.5f, 0.5f, 0.5f, 1);
 
@@ -130,7 +130,7 @@ namespace Tests
         }
     }
 
-    public class Issue6PowerUpsMediatorTests : Issue6Test
+    public class PowerUpsMediatorTests : GameTest
     {
         [Fact]
         public void ValuesReachBallAndEarthOnStartAndEachUpgradeSavedWithItsEvent()
@@ -171,7 +171,7 @@ namespace Tests
         }
     }
 
-    public class Issue6GameDebugControllerTests : Issue6Test
+    public class GameDebugControllerTests : GameTest
     {
         [Fact]
         public void HostDevLinesResetAddOneAndDropAds()
@@ -186,7 +186,7 @@ namespace Tests
         }
     }
 
-    public class Issue6StoreTests : Issue6Test
+    public class StoreTests : GameTest
     {
         private static void Activate(string category, string item) =>
             HApi.Economy.ActivateCustomizationItem(new CustomizationID { categoryID = category, itemID = item });
@@ -208,7 +208,7 @@ namespace Tests
         }
     }
 
-    public class Issue6IdleCashTests : Issue6Test
+    public class IdleCashTests : GameTest
     {
         [Fact]
         public void DialogShowsCashEarnedWhileAwayAndCollectingAddsIt()

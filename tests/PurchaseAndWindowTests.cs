@@ -27,7 +27,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue4PurchaseTests : EngineTest
+    public class PurchaseTests : EngineTest
     {
         // Whether the loader shows, as the program logs it: shown since its last hide.
         internal static bool LoaderShown(string log) => log.LastIndexOf("[AsyncLoader] Shown") > log.LastIndexOf("[AsyncLoader] Hidden");
@@ -137,7 +137,7 @@ namespace Tests
         private static ProductsConfig ProductsConfig => Get<IConfigService>().GetConfig<ProductsConfig>();
     }
 
-    public class Issue4WindowTests : EngineTest
+    public class RateFeedbackAndQuitWindowTests : EngineTest
     {
         // The URLs the program opened, as the stand-in Application.OpenURL logs them.
         private string OpenedUrls =>
@@ -173,7 +173,7 @@ namespace Tests
             StartScene();
             for (var game = 0; game < 4; game++)
                 Get<GameEndSignal>().Dispatch();
-            Assert.True(Issue4PurchaseTests.LoaderShown(Log));
+            Assert.True(PurchaseTests.LoaderShown(Log));
             Assert.Null(Get<IWindowModel>().GetTop());
         }
 

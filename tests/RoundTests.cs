@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue9RoundTests : Issue6Test
+    public class RoundTests : GameTest
     {
         [Fact]
         public void TapsStartAimAndThrowAndTheRoundPaysItsScoreWhenTheBallStops()

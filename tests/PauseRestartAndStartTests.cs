@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    public class Issue10Tests : Issue6Test
+    public class PauseRestartAndStartTests : GameTest
     {
         [Fact]
         public void PauseStopsTheRoundAndResumeGoesOnAtTheSpeedUpsScaleWithThePauseInThePlaytime()

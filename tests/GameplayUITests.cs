@@ -23,7 +23,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue5BottomBarTests : EngineTest
+    public class BottomBarTests : EngineTest
     {
         private static readonly string[] Bar =
             { "Settings", "Customization", "RemoveAdsBottom", "Quit", "Pause", "Resume", "Restart", "Continue", "SkipContinue", "Replay" };
@@ -105,10 +105,10 @@ namespace Tests
             ShowState(null);
             StandInStore.Paid = true;
             var shownWhileBuying = false;
-            Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = Issue4PurchaseTests.LoaderShown(Log));
+            Get<OnPurchaseInitSignal>().AddListener(_ => shownWhileBuying = PurchaseTests.LoaderShown(Log));
             Click("RemoveAdsBottomButton");
             Assert.True(shownWhileBuying);
-            Assert.False(Issue4PurchaseTests.LoaderShown(Log));
+            Assert.False(PurchaseTests.LoaderShown(Log));
             Assert.Null(Find("RemoveAdsBottomButton"));
         }
 
@@ -131,7 +131,7 @@ namespace Tests
         }
     }
 
-    public class Issue5TimerTests : EngineTest
+    public class RetentionBonusTimerTests : EngineTest
     {
         internal static GameObject InactiveUnder(Scene scene, string name)
         {
@@ -155,7 +155,7 @@ namespace Tests
         }
     }
 
-    public class Issue5LockedItemsTests : EngineTest
+    public class LockedItemsTests : EngineTest
     {
         private static CustomizationID Ball(int number) => new CustomizationID { categoryID = "Balls", itemID = "Ball" + number };
 

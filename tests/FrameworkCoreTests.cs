@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue3WindowTests : EngineTest
+    public class WindowTests : EngineTest
     {
         private static IWindowModel Model => Get<IWindowModel>();
         private static Image Backdrop => Find("WindowFade").GetComponent<Image>();
@@ -148,7 +148,7 @@ namespace Tests
 
     }
 
-    public class Issue3PlayerPrefsTests : EngineTest
+    public class PlayerPrefsTests : EngineTest
     {
         [Serializable]
         public class Profile
@@ -168,7 +168,7 @@ namespace Tests
         }
     }
 
-    public class Issue3ImageCacheTests : EngineTest
+    public class ImageCacheTests : EngineTest
     {
         // PNG signature and IHDR chunk: 3 x 2 pixels.
         private static readonly byte[] Png =
@@ -240,7 +240,7 @@ namespace Tests
         }
     }
 
-    public class Issue3UtilsTests : EngineTest
+    public class FrameworkUtilsTests : EngineTest
     {
         [Theory]
         [InlineData("com.calsalio.bouncer", "bouncer")]
@@ -281,7 +281,7 @@ namespace Tests
         }
     }
 
-    public class Issue3FirebaseTests : EngineTest
+    public class FirebaseTests : EngineTest
     {
         [Fact]
         public void StartCreatesTheAppOnceAndResetLetsItBeTakenAgain()
@@ -302,7 +302,7 @@ namespace Tests
         }
     }
 
-    public class Issue3ProgramTests : EngineTest
+    public class ProgramTests : EngineTest
     {
         // The program opens no InfoWindow itself: this opens one through its WindowFactory at the first read.
         private sealed class InputAfterAnInfoWindow : StringReader

@@ -15,18 +15,18 @@ using Xunit;
 
 namespace Tests
 {
-    public class Issue2ItemPool : MonoPool<Transform>
+    public class TransformPool : MonoPool<Transform>
     {
     }
 
-    public class Issue2Tests : EngineTest
+    public class UtilityTests : EngineTest
     {
         [Fact]
         public void PoolReusesReturnedInstanceBeforeInstantiatingAndReturnsAll()
         {
             var prefab = new GameObject("Item");
             prefab.SetActive(false);
-            var pool = Build<Issue2ItemPool>("prefab", prefab.transform);
+            var pool = Build<TransformPool>("prefab", prefab.transform);
             var first = pool.GetInstance();
             var second = pool.GetInstance();
             pool.ReturnInstance(first);
