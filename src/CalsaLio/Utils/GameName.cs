@@ -21,8 +21,8 @@ namespace CalsaLio.Utils
 
     public static string BundleIdToGameName(string bundleId)
     {
-      var str = bundleId.Split('.').Last();
-      return !string.IsNullOrEmpty(str) ? str : UNKNOWN_GAME_NAME;
+      var lastPart = bundleId.Split('.').Last();
+      return !string.IsNullOrEmpty(lastPart) ? lastPart : UNKNOWN_GAME_NAME;
     }
   }
 }

@@ -11,32 +11,32 @@ namespace CalsaLio.Utils
     {
       get
       {
-        if ((UnityEngine.Object) HSingleton<T>.instance != (UnityEngine.Object) null)
-          return HSingleton<T>.instance;
+        if (instance != null)
+          return instance;
         T[] objectsOfType = FindObjectsOfType<T>();
         if (objectsOfType.Length == 1)
         {
-          HSingleton<T>.instance = objectsOfType[0];
-          return HSingleton<T>.instance;
+          instance = objectsOfType[0];
+          return instance;
         }
         if (objectsOfType.Length > 1)
         {
           Debug.LogError("More than 1 instance of singleton class!");
           return objectsOfType[0];
         }
-        if (objectsOfType.Length == 0 && HSingleton<T>.isQuitting)
+        if (objectsOfType.Length == 0 && isQuitting)
           return default (T);
         if (objectsOfType.Length == 0)
         {
           var gameObject = new GameObject(typeof (T).ToString());
-          HSingleton<T>.instance = gameObject.AddComponent<T>();
+          instance = gameObject.AddComponent<T>();
           gameObject.AddComponent<DontDestroyOnLoad>();
-          return HSingleton<T>.instance;
+          return instance;
         }
         return default (T);
       }
     }
 
-    private void OnApplicationQuit() => HSingleton<T>.isQuitting = true;
+    private void OnApplicationQuit() => isQuitting = true;
   }
 }

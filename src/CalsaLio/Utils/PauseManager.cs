@@ -31,8 +31,8 @@ namespace CalsaLio.Utils
     private event UnityAction<bool> onPause;
     private event UnityAction<bool> onFocus;
 
-    private void OnApplicationPause(bool pauseStatus) => Utils.Extensions.UnityActionExtensionMethods.Dispatch<bool>(onPause , pauseStatus);
+    private void OnApplicationPause(bool pauseStatus) => onPause.Dispatch(pauseStatus);
 
-    private void OnApplicationFocus(bool hasFocus) => Utils.Extensions.UnityActionExtensionMethods.Dispatch<bool>(onFocus , hasFocus);
+    private void OnApplicationFocus(bool hasFocus) => onFocus.Dispatch(hasFocus);
   }
 }

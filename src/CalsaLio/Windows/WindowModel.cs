@@ -72,11 +72,11 @@ namespace CalsaLio.Windows
 
             window.gameObject.SetActive(true);
             
-            var window_canvasGroup = window.CanvasGroup;
-            if (window_canvasGroup != null)
+            var canvasGroup = window.CanvasGroup;
+            if (canvasGroup != null)
             {
-                window_canvasGroup.interactable = true;
-                window_canvasGroup.blocksRaycasts = true;
+                canvasGroup.interactable = true;
+                canvasGroup.blocksRaycasts = true;
             }
 
             // Added before RefreshFade so that the backdrop reads its settings from this window as
@@ -99,8 +99,7 @@ namespace CalsaLio.Windows
         {
             // Remove returns false for a window not in the stack, so hiding it twice does nothing
             // the second time.
-            var res = windows.Remove(window);
-            if (res)
+            if (windows.Remove(window))
             {
                 if (destroy)
                     CoroutineManager.StartCoroutine(DestroyDelayed(window.gameObject, window.AnimateHide()));
