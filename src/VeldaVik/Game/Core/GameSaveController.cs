@@ -36,7 +36,7 @@ namespace VeldaVik.Game.Core
             Save();
         }
 
-        public void SaveIdleCash(int level)
+        public void SaveIdleCashLevel(int level)
         {
             data.IdleCashLevel = level;
             Save();

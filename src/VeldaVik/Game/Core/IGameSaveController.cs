@@ -10,9 +10,6 @@ namespace VeldaVik.Game.Core
         void SaveFireForceLevel(int level);
         void SaveBallSpeedLevel(int level);
         void SaveBallBouncinessLevel(int level);
-        /// <summary>
-        /// Takes a level, matching IdleCashLevel above, like the other three save methods.
-        /// </summary>
-        void SaveIdleCash(int level);
+        void SaveIdleCashLevel(int level);
     }
 }

@@ -190,9 +190,7 @@ namespace VeldaVik.View.PowerUps
         
         private void Hide()
         {
-            var rectTransform = (RectTransform) transform;
-
-            rectTransform.DOScaleY(0, animationConfig.Duration).SetDelay(animationConfig.Delay);
+            transform.DOScaleY(0, animationConfig.Duration).SetDelay(animationConfig.Delay);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace VeldaVik.View.PowerUps
         private IPowerUpController fireForceController;
         private IPowerUpController ballSpeedController;
         private IPowerUpController ballBouncinessController;
-        private IPowerUpController idleCashController;
+        private IPowerUpController idleCashPowerUpController;
 
         public UnityEvent OnForceUpgraded;
         public UnityEvent OnSpeedUpgraded;
@@ -28,11 +28,11 @@ namespace VeldaVik.View.PowerUps
         public bool CanUpgradeAny => fireForceController.CanUpgrade()
             || ballSpeedController.CanUpgrade()
             || ballBouncinessController.CanUpgrade()
-            || idleCashController.CanUpgrade();
+            || idleCashPowerUpController.CanUpgrade();
         
         public bool HasUpgradedAny => fireForceController.Level > 0
             || ballSpeedController.Level > 0
-            || idleCashController.Level > 0
+            || idleCashPowerUpController.Level > 0
             || ballBouncinessController.Level > 0;
 
         private void Awake()
@@ -43,7 +43,7 @@ namespace VeldaVik.View.PowerUps
             fireForceController = gameContext.FireForceController;
             ballSpeedController = gameContext.BallSpeedController;
             ballBouncinessController = gameContext.BallBouncinessController;
-            idleCashController = gameContext.IdleCashPowerUpController;
+            idleCashPowerUpController = gameContext.IdleCashPowerUpController;
         }
 
         private void Start()
@@ -59,7 +59,7 @@ namespace VeldaVik.View.PowerUps
             fireForceController.OnUpgraded += HandleFireForceUpgraded;
             ballSpeedController.OnUpgraded += HandleBallSpeedUpgraded;
             ballBouncinessController.OnUpgraded += HandleBallBouncinessUpgraded;
-            idleCashController.OnUpgraded += HandleIdleCashUpgraded;
+            idleCashPowerUpController.OnUpgraded += HandleIdleCashUpgraded;
         }
 
         private void OnDisable()
@@ -79,9 +79,9 @@ namespace VeldaVik.View.PowerUps
                 ballBouncinessController.OnUpgraded -= HandleBallBouncinessUpgraded;
             }
 
-            if (idleCashController != null)
+            if (idleCashPowerUpController != null)
             {
-                idleCashController.OnUpgraded -= HandleIdleCashUpgraded;
+                idleCashPowerUpController.OnUpgraded -= HandleIdleCashUpgraded;
             }
         }
 
@@ -112,7 +112,7 @@ namespace VeldaVik.View.PowerUps
         
         private void HandleIdleCashUpgraded()
         {
-            gameSaveController.SaveIdleCash(idleCashController.Level);
+            gameSaveController.SaveIdleCashLevel(idleCashPowerUpController.Level);
             
             OnIdleCashUpgraded?.Invoke();
         }
