@@ -171,16 +171,16 @@ namespace DG.Tweening
 
         internal override void Render(float position)
         {
-            int target = length <= 0f ? 0 : (int)(position / length);
+            int targetLoop = length <= 0f ? 0 : (int)(position / length);
             if (loops > 0)
-                target = Math.Min(target, loops - 1);
+                targetLoop = Math.Min(targetLoop, loops - 1);
             // A new loop first finishes the previous one, then restarts its tweens.
-            for (; loop < target; loop++)
+            for (; loop < targetLoop; loop++)
             {
                 RenderItems(length);
                 items.ForEach(i => i.done = false);
             }
-            RenderItems(position - target * length);
+            RenderItems(position - targetLoop * length);
         }
 
         private void RenderItems(float position)
